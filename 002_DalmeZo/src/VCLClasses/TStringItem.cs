@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using DalmeZo;
+
+namespace VCLClasses
+{
+    class TStringItem
+    {
+        public string FString;
+        public object FObject;
+
+        public TStringItem(string AString, object AObject)
+        {
+            this.FString = AString;
+            this.FObject = AObject;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using LanraRex.Extension;
+using System;
+using System.Xml.Serialization;
+
+namespace LanraRex.Request
+{
+    /// <summary>
+    /// Journal Z detail over a range of Z numbers, from first to last.
+    /// </summary>
+    public class EkuZDetayReportRequest : EkuRaporRequest
+    {
+        public UInt16 IlkZNo
+        {
+            get;
+            set;
+        }
+
+        public UInt16 SonZNo
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LanraRex.Request
+{
+    /// <summary>
+    /// Fiscal memory report over a range of Z numbers, from first to last.
+    /// </summary>
+    public class MaliBellekZNoReportRequest : YoneticiRequest
+    {
+        public UInt16 IlkZNo
+        {
+            get;
+            set;
+        }
+
+        public UInt16 SonZNo
+        {
+            get;
+            set;
+        }
+    }
+
+}

@@ -1,0 +1,10 @@
+namespace LanraRex.Response
+{
+    /// <summary>
+    /// Amount of cash currently held in the register.
+    /// </summary>
+    public class KasaMevcuduResponse : ResponseBase
+    {
+        public decimal KasaMevcudu { get; set; }
+    }
+}
