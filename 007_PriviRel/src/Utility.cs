@@ -3,6 +3,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
+namespace PriviRel.Utility
+{
 public class Utility
 {
     public enum enumMODLAR
@@ -492,4 +494,24 @@ public class Utility
         public static string dosyafloppyIni = String.Concat(prjExeDizini, "\\floppy.ini");
 
     }
+}
+/// <summary>
+/// ERP payment types (ISLEM_TURU) that the payment loop treats apart; the values are the ERP codes
+/// that GetErpOdemeKoduAdi names.
+/// </summary>
+public enum enumERPISLEMTURLERI
+{
+    erpOdemeKrediKarti = 5,
+    erpOdemeFirmaKrediKarti = 6
+}
+/// <summary>
+/// Device payment codes, the same numbers as the SDK's ENUM_PAYMENT_TYPE and GetOKCOdemeKoduAdi.
+/// </summary>
+public enum enumODEMESEKLI
+{
+    ENUM_PAYMENT_TYPE_CASH = 1,
+    ENUM_PAYMENT_TYPE_OF_CREDIT_CARD = 2,
+    ENUM_PAYMENT_TYPE_OF_BROKEN_PAYMENT = 9,
+    ENUM_PAYMENT_TYPE_OF_TICKET_2 = 11
+}
 }

@@ -42,7 +42,7 @@ namespace PriviRel
             formodmIslemTipi = 1;
             // The first two characters of the selected item are the payment code, so every list
             // entry must start with a two-digit number; otherwise the code falls back to 0.
-            formodmOKCOdemeKodu = Utility.StrToIntDef(ComboDigerOdeme.Text.Substring(0, 2), 0);
+            formodmOKCOdemeKodu = Utility.Utility.StrToIntDef(ComboDigerOdeme.Text.Substring(0, 2), 0);
             formodmOKCOdemeTutari = nmrOdenecekTutar.Value;
         }
 

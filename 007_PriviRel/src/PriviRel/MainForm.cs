@@ -15,8 +15,9 @@ using System.Runtime.CompilerServices;
 using Edata.Floppy;
 using Edata.Floppy.DataModel;
 
-using PriviRel.VCLClasses;
+using VCLClasses;
 using PriviRel.Utility;
+using static PriviRel.Utility.Utility;
 using PriviRel;
 
 namespace PriviRel
@@ -329,7 +330,6 @@ namespace PriviRel
             odemeErpBLBankaKodu = 0;
             odemeErpPosTanimi = string.Empty;
             odemeErpIslemOdemeTutari = 0;
-            odemeErpOdemelerToplami = 0;
 
             odemeErpTaksitSayisi = 0;
             odemeOKCOdemeKodu = 0;
@@ -1892,6 +1892,7 @@ namespace PriviRel
                             return 2;
                         }
                         hareketEklenenUrunSayisi = 0;
+                        soldBatchItemSale.Clear();
                     }
                 }
 
@@ -2165,6 +2166,7 @@ namespace PriviRel
             try
             {
                 temizleFaturaOdemeVerileri();
+                odemeErpOdemelerToplami = 0;
 
                 string vResultSTR = string.Empty;
                 Boolean vKKSonuc = false;
@@ -2245,7 +2247,7 @@ namespace PriviRel
                             }
                             else
                             {
-                                this.SonucMesajAyarla(true, true, string.Format("HATA=HATA_SOR;XMLSatisOdemeIslemleri={0} Ödemesi yapılamadığı için iptal işlemi yapılamadı.{0}: {1} / {2}: {3}. ", vSonucHatasi.ToString(), vSonucHatasiMsj, genelSonucKodu.ToString(), genelSonucKoduSTR));
+                                this.SonucMesajAyarla(true, true, string.Format("HATA=HATA_SOR;XMLSatisOdemeIslemleri={4} Ödemesi yapılamadığı için iptal işlemi yapılamadı.{0}: {1} / {2}: {3}. ", vSonucHatasi.ToString(), vSonucHatasiMsj, genelSonucKodu.ToString(), genelSonucKoduSTR, odemeERPOdemeAdi));
                             }
                             return 1;
                         }
@@ -2268,7 +2270,7 @@ namespace PriviRel
                         if (!BelgeIptal(okcfisBelgeGUIDAcik, false,false))
                         {
                             //Ödeme eklenmediği için, Programı cikmasin diye hata mesajını true yaptım ama, ödeme ekranına hata mesajını vermediğimiz için ekranda sonuc bilgilisi bunlar olmadı.
-                            this.SonucMesajAyarla(true, true, string.Format("HATA=HATA_SOR;XMLSatisOdemeIslemleri={0} Ödemesi yapılamadığı için iptal işlemi yapılamadı.{0}: {1} / {2}: {3}. ", vSonucHatasi.ToString(), vSonucHatasiMsj, genelSonucKodu.ToString(), genelSonucKoduSTR));
+                            this.SonucMesajAyarla(true, true, string.Format("HATA=HATA_SOR;XMLSatisOdemeIslemleri={4} Ödemesi yapılamadığı için iptal işlemi yapılamadı.{0}: {1} / {2}: {3}. ", vSonucHatasi.ToString(), vSonucHatasiMsj, genelSonucKodu.ToString(), genelSonucKoduSTR, Utility.Utility.GetOKCOdemeKoduAdi(odemeOKCOdemeKodu)));
                             return 1;
                         }
                         return 9;
@@ -2327,6 +2329,7 @@ namespace PriviRel
                                     SonucMesajAyarla(true, true, string.Format("HATA=SatisGonderimIslemleri={0} başlatılamadı.", Utility.Utility.GetBelgeTipiAciklama(islemBelgeTipi)));
                                     return false;
                                 }
+                                kontrolBelgeIptalEdildi = false; // that cancel was of the document left open before this sale
                             }
                         }
                     }
@@ -2535,6 +2538,9 @@ namespace PriviRel
                             }
                             else if (this.islemKodu == "BELGE_BASLAT")
                             {
+                                // The open document and the asked type are read now, not left from the last command.
+                                this.GetAcikBelgeListesi(false);
+                                this.oldFaturaFisBilgiAyarla(this.islemBelgeTipi);
                                 if (this.kontrolAcikBelgeVar)
                                 {
                                     //Açık belgeyi kontrol et...
@@ -2649,14 +2655,14 @@ namespace PriviRel
                     vGetKisimSonuc = ModDegistir(enumMODLAR.modEJMODE, false);
                     if (!vGetKisimSonuc)
                     {
-                        if (aSonucMsjVer) this.SonucMesajAyarla(true, true, string.Format("Mod değiştirme işlemi yapılamadı. {0}: {1}", genelSonucKodu.ToString(), genelSonucKoduSTR));
+                        if (aSonucMsjVer) this.SonucMesajAyarla(true, true, string.Format("HATA={2} Bilgileri=Mod değiştirme işlemi yapılamadı. {0}: {1}", genelSonucKodu.ToString(), genelSonucKoduSTR, vGetKisimAciklama));
                         if (aMessageBoxVer) System.Windows.Forms.MessageBox.Show(string.Format("Mod değiştirme işlemi yapılamadı. {0}: {1}", genelSonucKodu.ToString(), genelSonucKoduSTR));
                         return false;
                     }
                 }
                 else
                 {
-                    if (aSonucMsjVer) this.SonucMesajAyarla(true, true, "Cihaz meşgul! Daha sonra yeniden deneyiniz.");
+                    if (aSonucMsjVer) this.SonucMesajAyarla(true, true, string.Format("HATA={0} Bilgileri=Cihaz meşgul! Daha sonra yeniden deneyiniz.", vGetKisimAciklama));
                     if (aMessageBoxVer) System.Windows.Forms.MessageBox.Show("Cihaz meşgul! Daha sonra yeniden deneyiniz.");
                     return false;
                 }
@@ -2727,14 +2733,14 @@ namespace PriviRel
                     vGetKDVSonuc = ModDegistir(enumMODLAR.modEJMODE, false);
                     if (!vGetKDVSonuc)
                     {
-                        if (aSonucMsjVer) this.SonucMesajAyarla(true, true, string.Format("Mod değiştirme işlemi yapılamadı. {0}: {1}", genelSonucKodu.ToString(), genelSonucKoduSTR));
+                        if (aSonucMsjVer) this.SonucMesajAyarla(true, true, string.Format("HATA={2} Bilgileri=Mod değiştirme işlemi yapılamadı. {0}: {1}", genelSonucKodu.ToString(), genelSonucKoduSTR, vGetKDVAciklama));
                         if (aMessageBoxVer) System.Windows.Forms.MessageBox.Show(string.Format("Mod değiştirme işlemi yapılamadı. {0}: {1}", genelSonucKodu.ToString(), genelSonucKoduSTR));
                         return false;
                     }
                 }
                 else
                 {
-                    if (aSonucMsjVer) this.SonucMesajAyarla(true, true, "Cihaz meşgul! Daha sonra yeniden deneyiniz.");
+                    if (aSonucMsjVer) this.SonucMesajAyarla(true, true, string.Format("HATA={0} Bilgileri=Cihaz meşgul! Daha sonra yeniden deneyiniz.", vGetKDVAciklama));
                     if (aMessageBoxVer) System.Windows.Forms.MessageBox.Show("Cihaz meşgul! Daha sonra yeniden deneyiniz.");
                     return false;
                 }
