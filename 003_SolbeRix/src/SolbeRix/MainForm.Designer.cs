@@ -652,6 +652,7 @@ namespace SolbeRix
         	// notifyIconSatis
         	// 
         	this.notifyIconSatis.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyIconSatis.Icon")));
+        	this.notifyIconSatis.ContextMenuStrip = this.contextMenuSatis;
         	this.notifyIconSatis.Text = "SELNETEC INPos ÖKC Servis";
         	this.notifyIconSatis.Visible = true;
         	this.notifyIconSatis.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.NotifyIconSatisMouseDoubleClick);

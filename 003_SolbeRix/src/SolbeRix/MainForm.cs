@@ -511,6 +511,7 @@ namespace SolbeRix
                     Application.CurrentCulture.NumberFormat.CurrencyGroupSeparator = ".";
                     Application.CurrentCulture.NumberFormat.NumberDecimalSeparator = ",";
                     Application.CurrentCulture.NumberFormat.NumberGroupSeparator = ".";
+                    System.Threading.Thread.CurrentThread.CurrentCulture = Application.CurrentCulture; // Application.CurrentCulture does not reach the thread under Mono
                 }
 
                 // The return value is ignored here. A missing or broken settings file has already
@@ -581,10 +582,11 @@ namespace SolbeRix
             genelOldSonucKoduSTR = genelSonucKoduSTR;
             try
             {
-				ErrorDetailString();
-				// A positive detail code adds its text in parentheses to every message except code
-				// 0.
-				if (genelSonucKodu > 0) s = string.Format("({0})",Utility.GetHataDetayDurumMesaji(genelSonucKodu));
+				// A detail code adds its text in parentheses to every message except code 0; the
+				// saved code and text are then put back.
+				if (ErrorDetailString()) s = string.Format("({0})",Utility.GetHataDetayDurumMesaji(genelSonucKodu));
+				genelSonucKodu = genelOldSonucKodu;
+				genelSonucKoduSTR = genelOldSonucKoduSTR;
                 switch (AMesajKodu)
                 {
                     case 0: return "İşlem başarılı";
@@ -1554,9 +1556,9 @@ namespace SolbeRix
 
                 int newSonuc = 0;
                 newSonuc = AYeniBilgiEkrani.newBilgiEkraniSonucu;
-                // 99 is the dialog's give-up result. The codes from before the dialog are restored
+                // 9 is the dialog's give-up result. The codes from before the dialog are restored
                 // and the caller continues as it was.
-                if (newSonuc == 99)
+                if (newSonuc == 9)
                 {
                     Thread.Sleep(3000);
                     genelSonucKodu = totSonucKodu;
@@ -1843,6 +1845,7 @@ namespace SolbeRix
 
                     #region Kağıt Kontrolü
                     sonuc = KagitKontrolu();
+                    if (sonuc != "") return sonuc;
                     #endregion
 
 
