@@ -281,7 +281,7 @@ namespace DalmeZo
                     if (aMesajVer)
                         MessageBox.Show(string.Format("HATA=Hata durum temizleme işlemi yapılırken bir hata oluştu. Ex: {0}", ex.Message));
                     else
-                        SonucMesajAyarla(true, true, string.Format("HATA=Hata durum temizleme işlemi yapılırken bir hata oluştu. Ex: {0}", ex.Message));
+                        SonucMesajAyarla(true, true, string.Format("HATA=Hata Temizle=Hata durum temizleme işlemi yapılırken bir hata oluştu. Ex: {0}", ex.Message));
                     return false;
                 }
             }
@@ -409,8 +409,8 @@ namespace DalmeZo
                 if (System.IO.File.Exists(prjDosyaYollari.dosyaFatura))
                 {
                     // The header fields are reset before each read so values from an earlier sale
-                    // do not leak into this one. FErpToplamInd, FErpFaturaKesilsin,
-                    // FErpHareketCount, FErpTCKimlikNo and FErpVergiNo are not reset here.
+                    // do not leak into this one. FErpToplamInd and FErpHareketCount are not reset
+                    // here.
                     FKullaniciTipi = "YETKILI";
                     FKullaniciBLKodu = 0;
                     FErpFisToplami = 0;
@@ -419,6 +419,9 @@ namespace DalmeZo
                     FErpCariAdi = "";
                     FErpCariUnvani = "";
                     FErpTCVergiNo = "";
+                    FErpTCKimlikNo = "";
+                    FErpVergiNo = "";
+                    FErpFaturaKesilsin = 0;
                     FErpBelgeTipi = 0;
 
                     XMLERPFatura.Load(prjDosyaYollari.dosyaFatura);

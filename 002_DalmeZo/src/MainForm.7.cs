@@ -19,73 +19,6 @@ namespace DalmeZo
 {
     public partial class MainForm : Form, IBridge
     {
-        public System.Windows.Forms.Timer timerSatis;
-        private ToolStripStatusLabel StatusLabel0;
-        private TabControl tabControlAna;
-        private ComboBox comboKasiyerID;
-        private ComboBox comboERPOdemeTipi;
-        private DateTimePicker RaporTarih2;
-        private DateTimePicker RaporTarih1;
-        private Panel panelEFTIptal;
-        private ComboBox comboComPort;
-        private XmlDocument XMLERPFatura;
-        public ICompactPrinter Printer { get; }
-        public IConnection Connection { get; set; }
-        public bool FKontrol;
-        private bool FIslemVar;
-        private bool FGenelIslemVar;
-        private bool FBaglantiDrm;
-        private int FTimerInterval;
-        private bool FBaglantiMsjBitir;
-        private int FUrunKaydetSat; // 0: ürünler cihaza yüklenecek.  1: ürünler cihaza kaydedilip çalışacak
-        private bool FKasiyerGirisiYap;
-        private int FHataKodu;
-        private string FHataKoduSTR;
-        private int FCihazDrmKodu;
-        private string FCihazDrmKoduSTR;
-        private int FIslemSay;
-        private bool FZRaporuGerekli;
-        private string FIslemKoduSTR;
-        private string FIslemKodu;
-        private string FIPNo;
-        private int FPortNo;
-        private string FComPort;
-        private int FBaudRate;
-        private int FBaglantiTipi;
-        private string FCihazKodu;
-        private string FErpTCVergiNo;
-        private int FErpFaturaKesilsin;
-        private int FAktifKasiyerID;
-        private string FAktifKasiyerSifresi;
-        private decimal FHareketTop; //fatura içeriği toplam
-        private decimal FcihazFisTop; //cihaza gidecek fatura içeriği toplam
-        private decimal FFaturaHareketToplami; //fiş genel toplamı (KDV dahil)
-        private bool FBelgeIptalEdildi; // fiş iptal edildiyse true olur. ödeme yapılmaz.
-        private bool FFisIptalEdilir; //fişin iptal edilip edilmeyeceği
-        private int FCihazOdemeKodu1; //PNakit = 1;  PKKarti = 2; PVeresiye = 0; PKrediKarti = 3;
-        private int FCihazOdemeKodu2; //PNakit = 1;  PKKarti = 2; PVeresiye = 0; PKrediKarti = 3;
-        private decimal FCihazOdenecek; //eğer SendMessage var ise o değer buna verilecek. SendMessage yoksa ya yarım bırakılacak(Hareket-Ödenen) ya da 0 verilecek.
-        private bool FKKartiOdemesiVar;
-        private int hariciSonucTipi; // nakit: 1  KrediKartı: 2 Kredi: 3
-        private int hariciKrediKodu;
-        private decimal hariciOdemeNakit;
-        private decimal hariciOdemeKKarti;
-        private decimal hariciOdemeKredi;
-        private long FErpBlBankaKodu;
-        private string FPosTanimi;
-        private decimal FAraToplamTOPLAM;
-        private decimal FAraToplamODENEN;
-        private string FtahsilTCVergiNo;
-        private string FtahsilBelgeNo;
-        private decimal FtahsilTutari;
-        private string FtahsilAboneNo;
-        private string FtahsilKurumCariAdi;
-        private int FtahsilKomisyonDrm;
-        private decimal FtahsilKomisyonTutari;
-        private DateTime FtahsilBelgeTarihi;
-        private int FTahsilatKodu;        
-        public static string FSatisYedekKlasoru;
-        public static string FExeDizini;
 
 
         /// <summary>
@@ -538,7 +471,7 @@ namespace DalmeZo
                     CultureInfo.NumberFormat.CurrencyGroupSeparator = ".";
                     CultureInfo.NumberFormat.NumberDecimalSeparator = ",";
                     CultureInfo.NumberFormat.NumberGroupSeparator = ".";
-                    Application.CurrentCulture = CultureInfo;
+                    Thread.CurrentThread.CurrentCulture = CultureInfo; // Application.CurrentCulture does not reach the thread under Mono
                 }
                 // These are fixed default selections for the cashier and payment type combos. The
                 // combos must hold at least 9 and 6 items, or the assignment throws.

@@ -106,11 +106,15 @@ namespace DalmeZo
                     bool fGunkontrol = false;
 
 
-                     // FZRaporZamani must be in the same "H:M:00" form built here, with no zero
-                     // padding. For example, 9:05 becomes "9:5:00", so a stored "09:05:00" would
-                     // never match.
+                     // The flag set by the last automatic report is cleared once its minute has
+                     // passed, so the report fires again at the next matching time.
+                     if (FotoZRaporDrmINT != 0)
+                         if (System.DateTime.Now.ToString("HH:mm") != FZRaporZamani)
+                             FotoZRaporDrmINT = 0;
+
+                     // FZRaporZamani is the "HH:mm" form of its default "23:59".
                      if (FotoZRaporDrmINT == 0 &&
-                     String.Format("{0}:{1}:00", System.DateTime.Now.Hour.ToString(), System.DateTime.Now.Minute.ToString()) == FZRaporZamani)
+                     System.DateTime.Now.ToString("HH:mm") == FZRaporZamani)
                      {
                          if (GetYazarkasaDurumu())
                          {
@@ -139,13 +143,6 @@ namespace DalmeZo
                                      FRaporKodu = (int)RaporKodu.raporZRaporu;  ///Otomotik olarak Z raporunu ayarladım.
                                      RaporBaslangicIslemleri(FRaporKodu, true);
                                  }
-
-                                 // This reset runs only if the minute has already passed by the
-                                 // time the report returns. Otherwise the flag stays set until
-                                 // RaporAlmaIslemi or a later path changes it.
-                                 if (FotoZRaporDrmINT != 0)
-                                     if (String.Format("{0}:{1}:00", System.DateTime.Now.Hour.ToString(), System.DateTime.Now.Minute.ToString()) != FZRaporZamani)
-                                         FotoZRaporDrmINT = 0;
                              }
                          }
                      }
@@ -166,10 +163,10 @@ namespace DalmeZo
                         timerSatis.Enabled = false;
                         // Nothing is sent if the job file cannot be loaded, but the finally block
                         // still cleans up and deletes the related data files.
+                        IslemOncesiTemizlik();
                         if (IslemKoduDoyasiYukle()) //true ise yüklenmiştir
                         {
                             textboxLog.Clear();
-                            IslemOncesiTemizlik();
 
                             if (FIslemKodu == "SATISGONDER")
                                 SatisGonderimIslemleri();

@@ -63,7 +63,7 @@ namespace DalmeZo
                 {
                     CPResponse response = null;
 
-                    if (editAcquierId.Text.Trim() == "")
+                    if (editAcquierIdIade.Text.Trim() == "")
                     {
                         MessageBox.Show("Lütfen Acquier No bilgisini giriniz.");
                         return;

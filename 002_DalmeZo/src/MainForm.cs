@@ -32,7 +32,6 @@ namespace DalmeZo
         private ContextMenuStrip contextMenuSatis;
         private System.Windows.Forms.ToolStripMenuItem contextFormGoster;
         private System.Windows.Forms.ToolStripMenuItem contextFormKapat;
-        private System.ComponentModel.IContainer components;
         /// <summary>
         /// Static like FisLastCmd. One connection is shared across all form instances, and closing
         /// or replacing it affects each of them.

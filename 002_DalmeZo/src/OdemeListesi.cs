@@ -128,12 +128,12 @@ namespace DalmeZo
 
                 if (FOdemeIndex >= 0)
                 {
-                    string FOdemeTutari = m_listPayment.SelectedItems[0].SubItems[2].Text;
+                    string FOdemeTutari = m_listPayment.SelectedItems[0].SubItems[3].Text;
                     FOdemeTutari = FOdemeTutari.Replace('.', ',');
                     FOdemeTutari = FOdemeTutari.Replace("TL", "");
                     FOdemeTutari = FOdemeTutari.Replace(" ", "");
 
-                    FOdemeflags = mf.StrToIntDef(m_listPayment.SelectedItems[0].SubItems[3].Text, 0);
+                    FOdemeflags = mf.StrToIntDef(m_listPayment.SelectedItems[0].SubItems[0].Text, 0);
 
                     if ((FOdemeflags != (int)InfoReceiptPaymentType.PAYMENT_BANK_CARD) && (mf.StrToDecimalDef(FOdemeTutari, 0) > 0))
                     {
