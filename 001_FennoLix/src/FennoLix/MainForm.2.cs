@@ -333,7 +333,7 @@ namespace FennoLix
             }
         }
 
-        private IApiResponse<T> ApplyCommand<T>(ServisKomut komut, object request, bool aMesajVer = false) where T : ResponseBase
+        private IApiResponse<T> ApplyCommand<T>(ServisKomut komut, object request = null, bool aMesajVer = false) where T : ResponseBase, new()
         {
             // When the service URL is not available, a failure response with API error 100 is
             // built locally and no request is sent. Callers test OkcResponse for null, so this
@@ -343,6 +343,7 @@ namespace FennoLix
                 IApiResponse<T> reObj = new RestApiServiceResponse<T>();
                 reObj.Api_HataKodu = 100;
                 reObj.Api_HataMesaji = komut.GetEnumStr();
+                reObj.OkcResponse = new T { Hata_Kodu = reObj.Api_HataKodu, Hata_Mesaji = reObj.Api_HataMesaji };
                 OKCHataKoduBilgiAyarla(reObj.OkcResponse.Hata_Kodu, reObj.OkcResponse.Hata_Mesaji);
                 SonucMesajAyarla(true, true, $"HATA=ApplyCommand=Genel Komut işlemi yapılamadı. {genelHataKodu.ToString()}: {genelHataKoduSTR}");
                 return reObj;
@@ -396,6 +397,34 @@ namespace FennoLix
                 case ServisKomut.Fis_Kopya:
                 case ServisKomut.Z_Raporu_Oku:
                 case ServisKomut.X_Raporu_Oku:
+                case ServisKomut.vcKuryeEcho:
+                case ServisKomut.BelgeBaslat:
+                case ServisKomut.BelgeIptal:
+                case ServisKomut.BelgeTemizle:
+                case ServisKomut.AraToplam:
+                case ServisKomut.OdemeIptal:
+                case ServisKomut.cekmeceAc:
+                case ServisKomut.ProgramOku:
+                case ServisKomut.YoneticiLogin:
+                case ServisKomut.YoneticiLogout:
+                case ServisKomut.Rapor_ProgramDokumu:
+                case ServisKomut.Rapor_Z:
+                case ServisKomut.Rapor_X:
+                case ServisKomut.Rapor_X_Opt:
+                case ServisKomut.Eku_RaporETU:
+                case ServisKomut.Eku_Rapor_ZDetay:
+                case ServisKomut.Eku_Rapor_SonBelge:
+                case ServisKomut.Eku_Rapor_IkiTarihFisNo:
+                case ServisKomut.Eku_Rapor_IkiTarihSaat:
+                case ServisKomut.Eku_Rapor_IkiZNo:
+                case ServisKomut.Eku_Rapor_IkiZNoFisNo:
+                case ServisKomut.Eku_Rapor_TekTarih:
+                case ServisKomut.Eku_Rapor_ZDokum:
+                case ServisKomut.Eku_Rapor_FisBarkod:
+                case ServisKomut.Eku_Rapor_TarihFisNo:
+                case ServisKomut.Eku_Rapor_TarihSaat:
+                case ServisKomut.Eku_Rapor_ZNo:
+                case ServisKomut.Eku_Rapor_ZNoFisNo:
 
                     IApiResponse<T> res = ServiceClient.Execute<T>(komut.GetEnumStr(), request);
                     // Success requires three things at once: the transport succeeded, a device
@@ -431,6 +460,7 @@ namespace FennoLix
                     IApiResponse<T> reObj2 = new RestApiServiceResponse<T>();
                     reObj2.Api_HataKodu = 100;
                     reObj2.Api_HataMesaji = komut.GetEnumStr();
+                    reObj2.OkcResponse = new T { Hata_Kodu = reObj2.Api_HataKodu, Hata_Mesaji = reObj2.Api_HataMesaji };
                     OKCHataKoduBilgiAyarla(reObj2.OkcResponse.Hata_Kodu, reObj2.OkcResponse.Hata_Mesaji);
                     SonucMesajAyarla(true, true, $"HATA=IApiResponse='{GetKomutAdi(komut)}' işlemi geçerli komut değil. {genelHataKodu}: {genelHataKoduSTR}");
                     return reObj2;
@@ -610,9 +640,9 @@ namespace FennoLix
                 }
 
 
-                // The return value is ignored, so a cancelled invoice dialog still makes this
-                // method return true.
-                FaturaBelgeTipiAyarla(faturaBelgeTipi, faturaTCKimlikNo, faturaVergiNo, "", "");
+                // A cancelled invoice dialog makes this method return false, which stops the sale.
+                if (!FaturaBelgeTipiAyarla(faturaBelgeTipi, faturaTCKimlikNo, faturaVergiNo, "", ""))
+                    return false;
                 return true;
 
             }

@@ -310,10 +310,8 @@ namespace FennoLix
                                         SonucMesajAyarla(true, true, "HATA=BelgeBaslatIslemleri=Belge başlatma işlemi yapılamadı.");
                                         return false;
                                     }
-
-                                    // This path returns true without building a new local Belge,
-                                    // so aktifBelge stays null after a successful retry.
-                                    return true;
+                                    // The retried start falls through, so its local Belge is built
+                                    // below like any other.
                                 }
                                 else
                                 {
@@ -415,8 +413,12 @@ namespace FennoLix
                 bool result = true;
                 if (!SatisOncesiKontroller(true)) return false;
 
+                // Items and payments left by an earlier failed sale are not carried into this one.
+                UrunListeRequestItems.Clear();
+                OdemeRequestItems.Clear();
+
                 // Read XML Fatura
-                if(!XMLFaturaMasterIslemleri()) result = false;
+                if(!XMLFaturaMasterIslemleri()) return false;
 
                 // GMP3
                 result = BelgeBaslatIslemleri();
@@ -567,6 +569,8 @@ namespace FennoLix
                 {
                     // When the receipt itself cannot be cancelled, payments are removed one by
                     // one, at most the count read at the start, stopping at the first failure.
+                    // Without a local document the device's open document is worked from.
+                    if (aktifBelge == null) aktifBelge = sorgu.Belge;
                     var odemeAdet = aktifBelge.OdemeAdet;
                     bool result = false;
                     int count = odemeAdet;

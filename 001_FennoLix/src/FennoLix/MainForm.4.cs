@@ -111,10 +111,12 @@ namespace FennoLix
 							OKCHataKoduBilgiAyarla(resp.Hata_Kodu, resp.Hata_Mesaji);
 							MessageBox.Show(string.Format("{0} işlemi yapılamadı. {1}: {2}", TestAdi, genelHataKodu.ToString(), genelHataKoduSTR));
 						}
+						else
+							MessageBox.Show(string.Format("{0} işlemi yapıldı.", TestAdi));
 					}
 					else
 					{
-						MessageBox.Show(string.Format("{0} işlemi yapıldı.", TestAdi));
+						MessageBox.Show(string.Format("{0} işlemi yapılamadı.", TestAdi));
 					}
 				}
 
@@ -167,10 +169,12 @@ namespace FennoLix
 							OKCHataKoduBilgiAyarla(resp.OkcResponse.Hata_Kodu, resp.OkcResponse.Hata_Mesaji);
 							MessageBox.Show(string.Format("{0} işlemi yapılamadı. {1}: {2}", TestAdi, genelHataKodu.ToString(), genelHataKoduSTR));
 						}
+						else
+							MessageBox.Show(string.Format("{0} işlemi yapıldı.", TestAdi));
 					}
 					else
 					{
-						MessageBox.Show(string.Format("{0} işlemi yapıldı.", TestAdi));
+						MessageBox.Show(string.Format("{0} işlemi yapılamadı.", TestAdi));
 					}
 				}
 
@@ -219,10 +223,12 @@ namespace FennoLix
 							OKCHataKoduBilgiAyarla(resp.OkcResponse.Hata_Kodu, resp.OkcResponse.Hata_Mesaji);
 							MessageBox.Show(string.Format("{0} işlemi gönderilemedi. {1}: {2}", TestAdi, genelHataKodu.ToString(), genelHataKoduSTR));
 						}
+						else
+							MessageBox.Show(string.Format("{0} işlemi gönderildi.", TestAdi));
 					}
 					else
 					{
-						MessageBox.Show(string.Format("{0} işlemi gönderildi.", TestAdi));
+						MessageBox.Show(string.Format("{0} işlemi gönderilemedi.", TestAdi));
 					}
 				}
 
@@ -294,10 +300,12 @@ namespace FennoLix
 							OKCHataKoduBilgiAyarla(resp.OkcResponse.Hata_Kodu, resp.OkcResponse.Hata_Mesaji);
 							MessageBox.Show(string.Format("{0} işlemi gönderilemedi. {1}: {2}", TestAdi, genelHataKodu.ToString(), genelHataKoduSTR));
 						}
+						else
+							MessageBox.Show(string.Format("{0} işlemi gönderildi.", TestAdi));
 					}
 					else
 					{
-						MessageBox.Show(string.Format("{0} işlemi gönderildi.", TestAdi));
+						MessageBox.Show(string.Format("{0} işlemi gönderilemedi.", TestAdi));
 					}
 
 				}
@@ -351,10 +359,12 @@ namespace FennoLix
 							OKCHataKoduBilgiAyarla(resp.OkcResponse.Hata_Kodu, resp.OkcResponse.Hata_Mesaji);
 							MessageBox.Show(string.Format("{0} işlemi gönderilemedi. {1}: {2}", TestAdi, genelHataKodu.ToString(), genelHataKoduSTR));
 						}
+						else
+							MessageBox.Show(string.Format("{0} işlemi gönderildi.", TestAdi));
 					}
 					else
 					{
-						MessageBox.Show(string.Format("{0} işlemi gönderildi.", TestAdi));
+						MessageBox.Show(string.Format("{0} işlemi gönderilemedi.", TestAdi));
 					}
 
 				}
@@ -396,7 +406,7 @@ namespace FennoLix
 
 			}
 
-			else OdemeAlinmisBelgeIptali(true);
+			else OdemeAlinmisBelgeIptali(true, false);
 
 		}
 		

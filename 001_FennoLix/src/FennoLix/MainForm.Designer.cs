@@ -631,6 +631,7 @@ namespace FennoLix
 			this.btnEkuRaporAl.TabIndex = 34;
 			this.btnEkuRaporAl.Text = "Rapor Alma İsteği Gönder";
 			this.btnEkuRaporAl.UseVisualStyleBackColor = true;
+			this.btnEkuRaporAl.Click += new System.EventHandler(this.btnEkuRaporAl_Click);
 			// 
 			// panel4
 			// 

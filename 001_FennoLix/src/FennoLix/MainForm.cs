@@ -272,9 +272,9 @@ namespace FennoLix
                     iCultureInfo.NumberFormat.CurrencyGroupSeparator = ".";
                     iCultureInfo.NumberFormat.NumberDecimalSeparator = ",";
                     iCultureInfo.NumberFormat.NumberGroupSeparator = ".";
-                    // Only Application.CurrentCulture is replaced; the separators read above are
+                    // Only the UI thread's culture is replaced; the separators read above are
                     // used only for this check.
-                    Application.CurrentCulture = iCultureInfo;
+                    Thread.CurrentThread.CurrentCulture = iCultureInfo; // Application.CurrentCulture does not reach the thread under Mono
                 }
 
                 txtBilgiYonetici.Text =
@@ -535,7 +535,7 @@ namespace FennoLix
 
                 // Opening the drawer skips the drawer check; a null response or null OkcResponse
                 // is handled separately from a reply that reports failure.
-                var okcResponse = ApplyCommand<ResponseBase>(ServisKomut.cekmeceAc, request, deneme: false);
+                var okcResponse = ApplyCommand<ResponseBase>(ServisKomut.cekmeceAc, request, aMesajVer: false);
 
                 if (okcResponse?.OkcResponse != null)
                 {
@@ -873,7 +873,7 @@ namespace FennoLix
             {
                 // The echo waits at most 7 seconds for the register to answer.
                 var request = new EchoStatusRequest { TimeOutSecond = 7 };
-                var okcResponse = ApplyCommand<EchoStatusResponse>(ServisKomut.vcKuryeEcho, request, deneme: false);
+                var okcResponse = ApplyCommand<EchoStatusResponse>(ServisKomut.vcKuryeEcho, request, aMesajVer: false);
 
                 if (okcResponse?.OkcResponse != null)
                 {

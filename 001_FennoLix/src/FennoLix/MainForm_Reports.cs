@@ -443,11 +443,11 @@ namespace FennoLix
             }
 
             
-            // ServisKomut.Bos means no report is selected. The method returns before the controls
+            // ServisKomut.UNDEF means no report is selected. The method returns before the controls
             // are disabled, so nothing needs to be re-enabled.
             ServisKomut ecr = SelectedEkuRapor;
 
-            if (ecr == ServisKomut.Bos)
+            if (ecr == ServisKomut.UNDEF)
             {
                 MessageBox.Show("Lütfen rapor seçimi yapınız.");
 
@@ -492,10 +492,12 @@ namespace FennoLix
 
                 #endregion
 
-                // SelectedEkuRapor is read again here instead of using ecr. A selection that
-                // matches no case sends nothing and shows no message.
+                // SelectedEkuRapor is read again here instead of using ecr. Each list row is the
+                // case label above the report it selects. A selection that matches no case sends
+                // nothing and shows no message.
                 switch (SelectedEkuRapor)
                 {
+                    case ServisKomut.Eku_RaporETU:
                     case ServisKomut.Eku_Rapor_Detay:
                         EkuDetayReportRequest rkd = new EkuDetayReportRequest()
                         {
@@ -506,6 +508,7 @@ namespace FennoLix
                         break;
                     // ZDetay, IkiZNo and ZDokum all take the range from spnEkuZNo1 and spnEkuZNo2.
                     // spnEkuZNo is used only by the single-Z reports.
+                    case ServisKomut.Eku_RaporKisitDetay:
                     case ServisKomut.Eku_Rapor_ZDetay:
                         EkuZDetayReportRequest rkzdet = new EkuZDetayReportRequest()
                         {
@@ -516,6 +519,7 @@ namespace FennoLix
 
                         Komut_Eku_Rapor_ZDetay(rkzdet);
                         break;
+                    case ServisKomut.Eku_FisDetaySatir:
                     case ServisKomut.Eku_Rapor_SonBelge:
                         EkuSonBelgeReportRequest rksbel = new EkuSonBelgeReportRequest()
                         {
@@ -526,6 +530,7 @@ namespace FennoLix
                         break;
                     // The receipt range is sent together with the date range. Both dates are cut
                     // to midnight.
+                    case ServisKomut.Eku_RaporIptalEdilenSatislar:
                     case ServisKomut.Eku_Rapor_IkiTarihFisNo:
                         EkuIkiTarihFisNoReportRequest rkitfs = new EkuIkiTarihFisNoReportRequest()
                         {
@@ -540,6 +545,7 @@ namespace FennoLix
                         break;
                     // The full date and time values are sent, so the range is bounded by the times
                     // chosen in the pickers.
+                    case ServisKomut.Eku_RaporIptalEdilenToplamlar:
                     case ServisKomut.Eku_Rapor_IkiTarihSaat:
                         EkuIkiTarihSaatReportRequest rkidsat = new EkuIkiTarihSaatReportRequest()
                         {
@@ -550,6 +556,7 @@ namespace FennoLix
 
                         Komut_Eku_Rapor_IkiTarihSaat(rkidsat);
                         break;
+                    case ServisKomut.Eku_RaporZAralik:
                     case ServisKomut.Eku_Rapor_IkiZNo:
                         EkuIkiZNoReportRequest rkizno = new EkuIkiZNoReportRequest()
                         {
@@ -560,6 +567,7 @@ namespace FennoLix
 
                         Komut_Eku_Rapor_IkiZNo(rkizno);
                         break;
+                    case ServisKomut.Eku_RaporMaliIslemDetay:
                     case ServisKomut.Eku_Rapor_IkiZNoFisNo:
                         EkuIkiZNoFisNoReportRequest rkiznofs = new EkuIkiZNoFisNoReportRequest()
                         {
@@ -572,6 +580,7 @@ namespace FennoLix
 
                         Komut_Eku_Rapor_IkiZNoFisNo(rkiznofs);
                         break;
+                    case ServisKomut.Eku_RaporMenuDetay:
                     case ServisKomut.Eku_Rapor_TekTarih:
                             EkuTekTarihReportRequest rktar = new EkuTekTarihReportRequest()
                             {
@@ -581,6 +590,7 @@ namespace FennoLix
 
                             Komut_Eku_Rapor_TekTarih(rktar);
                         break;
+                    case ServisKomut.Eku_RaporMenuToplam:
                     case ServisKomut.Eku_Rapor_ZDokum:
                         EkuZDokumReportRequest rkzdok = new EkuZDokumReportRequest()
                         {
@@ -593,6 +603,7 @@ namespace FennoLix
                         break;
                     // The barcode text is passed exactly as typed. An empty text box sends an
                     // empty barcode, and no check is made here first.
+                    case ServisKomut.Eku_RaporOperasyonToplam:
                     case ServisKomut.Eku_Rapor_FisBarkod:
                         EkuFisBarkodReportRequest rkfsbar = new EkuFisBarkodReportRequest()
                         {
@@ -602,6 +613,7 @@ namespace FennoLix
 
                         Komut_Eku_Rapor_FisBarkod(rkfsbar);
                         break;
+                    case ServisKomut.Eku_RaporStok:
                     case ServisKomut.Eku_Rapor_TarihFisNo:
                         EkuTarihFisNoReportRequest rktarfs = new EkuTarihFisNoReportRequest()
                         {
@@ -613,6 +625,7 @@ namespace FennoLix
                         Komut_Eku_Rapor_TarihFisNo(rktarfs);
                         break;
                     // Only tarih is used for this report. tarih1 and tarih2 are ignored.
+                    case ServisKomut.Eku_RaporStokToplam:
                     case ServisKomut.Eku_Rapor_TarihSaat:
                         EkuTarihSaatReportRequest rktarsat = new EkuTarihSaatReportRequest()
                         {
@@ -623,6 +636,7 @@ namespace FennoLix
                         Komut_Eku_Rapor_TarihSaat(rktarsat);
                         break;
                     // zNo comes from spnEkuZNo, not from the range spinners.
+                    case ServisKomut.Eku_RaporToplam:
                     case ServisKomut.Eku_Rapor_ZNo:
                         EkuZNoReportRequest rkzno = new EkuZNoReportRequest()
                         {
@@ -632,6 +646,7 @@ namespace FennoLix
 
                         Komut_Eku_Rapor_ZNo(rkzno);
                         break;
+                    case ServisKomut.Eku_FaturaDetayParaBirimi:
                     case ServisKomut.Eku_Rapor_ZNoFisNo:
                         EkuZNoFisNoReportRequest rkznofs = new EkuZNoFisNoReportRequest()
                         {
