@@ -534,8 +534,7 @@ namespace inPosM120
                     // Ekrandan alınan bilgilerle vergi ve terminal sonucu dolduralım
                     FFaturaIslemKodu = Fatura.edtSonuc.Text;
 
-                    // Any dialog result other than "TAMAM" abandons the sale without writing a
-                    // result message.
+                    // Any dialog result other than "TAMAM" abandons the sale with a cancel message.
                     if (FFaturaIslemKodu == "TAMAM")
                     {
                         FErpFaturaTipiSTR = Fatura.comboFaturaTipi.Text.Trim();
@@ -558,7 +557,10 @@ namespace inPosM120
                         FIrsaliyeDrm = Fatura.checkIrsaliyeDrm.Checked == true ? 1 : 0;
                     }
                     else
+                    {
+                        HataMesajiIsle(true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
                         return false;
+                    }
                 }
                 return true;
             }
@@ -2154,6 +2156,7 @@ namespace inPosM120
                                         {
                                             FisDurumuSorgula();
                                             HataMesajiIsle(true, String.Format("HATA=IPTAL= {0} satış işlemi iptal edildi.", this.FErpFaturaTipiSTR));
+                                            return;
                                         }
                                     }
                                 }
@@ -2194,12 +2197,6 @@ namespace inPosM120
             catch (Exception E)
             {
                 HataMesajiIsle(true, String.Format("HATA=Satış İşlemi=Ex: {0}", E.Message));
-                UygulamaKapat();
-            }
-            finally
-            {
-                // Runs on every path, so each return above also ends the process. The result file
-                // must therefore be written before returning.
                 UygulamaKapat();
             }
         }
@@ -2265,7 +2262,7 @@ namespace inPosM120
                 MyCInfo.NumberFormat.NumberDecimalSeparator = ",";
                 MyCInfo.NumberFormat.NumberGroupSeparator = ".";
 
-                Application.CurrentCulture = MyCInfo;
+                System.Threading.Thread.CurrentThread.CurrentCulture = MyCInfo; // Application.CurrentCulture does not reach the thread under Mono
             }
 
             IslemKoduDoyasiYukle();
