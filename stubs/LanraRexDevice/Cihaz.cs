@@ -87,14 +87,12 @@ namespace LanraRexDevice
                 case "BelgeIptal": r = BelgeIptal(Oku<BelgeIptalRequest>(body)); break;
                 case "BelgeTemizle": r = BelgeTemizle(); break;
                 case "OdemeIptal": r = OdemeIptal(Oku<OdemeIptalRequest>(body)); break;
-                case "AraToplam": r = FAcik == null ? Hata<AraToplamResponse>(1416, "Açık belge yok.") : new AraToplamResponse { Tutar = FAcik.Toplam }; break;
                 case "cekmeceAc": Yaz("<<< ÇEKMECE AÇILDI >>>"); r = new ResponseBase(); break;
                 case "ProgramOku": r = ProgramOku(); break;
                 case "YoneticiLogin": r = YoneticiLogin(Oku<YoneticiLoginRequest>(body)); break;
                 case "YoneticiLogout": r = YoneticiLogout(); break;
                 case "Rapor_ProgramDokumu": r = Rapor(ProgramOku().ToString().Trim('\r', '\n').Split('\n').Select(s => s.TrimEnd('\r'))); break;
-                case "Rapor_X":
-                case "Rapor_X_Opt": r = Rapor(DonemOzeti("X RAPORU")); break;
+                case "Rapor_X": r = Rapor(DonemOzeti("X RAPORU")); break;
                 case "Rapor_Z": r = RaporZ(Oku<ZReportRequest>(body)); break;
                 default:
                     if (!komut.StartsWith("Eku_Rapor"))

@@ -130,6 +130,7 @@ namespace FennoLix.Tests
                 Assert.StartsWith("TAMAM=", Sat(run, "SATISGONDER", Cihaz.Fatura(run.Erp)));
                 var liste = run.Get<ListBox>("lstEkuReports");
 
+                liste.SelectedIndex = liste.FindStringExact("Eku_RaporETU");
                 Assert.Equal(new[] { "Rapor alma işlemi yapılamadı. 1503: Yönetici yetkisi gerekli." }, run.Tikla("btnEkuRaporAl"));
                 run.Tikla("btnKasiyerGirisi");
 

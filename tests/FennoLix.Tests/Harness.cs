@@ -34,7 +34,7 @@ namespace FennoLix.Tests
         {
             int port = FreePort();
             erp.Start("LanraRexDevice.exe", port.ToString());
-            Assert.True(ErpFolder.Until(() => Post(port, "AraToplam", "") != null, 30), "stand-in did not start");
+            Assert.True(ErpFolder.Until(() => Post(port, "AcikBelgeSorgu", "{}") != null, 30), "stand-in did not start");
             erp.Write("okcayarlar.dat", "SERVIS_URL;http://127.0.0.1:" + port + "/EnpGmp\r\n" + settings);
             return port;
         }

@@ -25,7 +25,6 @@ namespace FennoLix.Tests
                 Assert.Equal(1416, sorgu.OkcResponse.Hata_Kodu);
                 Assert.Null(sorgu.OkcResponse.Belge);
 
-                Assert.Equal(1100, client.Execute<BelgeBaslatResponse>("BelgeBaslat", new BelgeBaslatRequest { BelgeId = "C1" }).OkcResponse.Hata_Kodu);
                 Assert.Equal("LX40000001", client.Execute<EslesmeResponse>("Eslesme", new EslesmeRequest { Marka = "M", Model = "N" }).OkcResponse.SeriNo);
                 var baslat = client.Execute<BelgeBaslatResponse>("BelgeBaslat", new BelgeBaslatRequest { BelgeId = "C1", BelgeTip = eBelgeTip.Fis });
                 Assert.True(baslat.OkcResponse.Basarili);

@@ -401,7 +401,6 @@ namespace FennoLix
                 case ServisKomut.BelgeBaslat:
                 case ServisKomut.BelgeIptal:
                 case ServisKomut.BelgeTemizle:
-                case ServisKomut.AraToplam:
                 case ServisKomut.OdemeIptal:
                 case ServisKomut.cekmeceAc:
                 case ServisKomut.ProgramOku:
@@ -410,7 +409,6 @@ namespace FennoLix
                 case ServisKomut.Rapor_ProgramDokumu:
                 case ServisKomut.Rapor_Z:
                 case ServisKomut.Rapor_X:
-                case ServisKomut.Rapor_X_Opt:
                 case ServisKomut.Eku_RaporETU:
                 case ServisKomut.Eku_Rapor_ZDetay:
                 case ServisKomut.Eku_Rapor_SonBelge:

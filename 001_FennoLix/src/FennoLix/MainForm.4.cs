@@ -706,7 +706,7 @@ namespace FennoLix
 			if (resp != null && resp.OkcResponse != null && resp.OkcResponse.Basarili && !resp.OkcResponse.RaporText.IsNullOrEmpty())
 				txtBelgeRapor.Text = resp.OkcResponse.RaporText;
 
-			MessageBox.Show("Rapor alma işlemi yapıldı.");
+			if (resp != null && resp.OkcResponse != null && resp.OkcResponse.Basarili) MessageBox.Show("Rapor alma işlemi yapıldı.");
 			return resp == null ? null : resp.OkcResponse; ;
 		}
 
