@@ -34,7 +34,6 @@ namespace Inpos
         private static string serialNo = "";
         private static InposEcrState state = InposEcrState.ready;
         private static InposExtErrorDetail lastDetail = InposExtErrorDetail.noError;
-        private static bool keysBlocked;
         private static uint lastReceiptNo;
         private static uint lastZNo;
         private static int lastZTime;
@@ -335,24 +334,17 @@ namespace Inpos
             }
         }
 
+        // The keys are the device's own; here they can be locked and unlocked whenever the device is reached.
         public static InposExtError BlockEcrKeys()
         {
             lock (Sync)
-                return SetKeysBlocked(true);
+                return Begin() ? InposExtError.InposExtErrSuccess : InposExtError.InposExtErrCommError;
         }
 
         public static InposExtError UnblockEcrKeys()
         {
             lock (Sync)
-                return SetKeysBlocked(false);
-        }
-
-        private static InposExtError SetKeysBlocked(bool blocked)
-        {
-            if (!Begin())
-                return InposExtError.InposExtErrCommError;
-            keysBlocked = blocked;
-            return InposExtError.InposExtErrSuccess;
+                return Begin() ? InposExtError.InposExtErrSuccess : InposExtError.InposExtErrCommError;
         }
 
         private static InposExtError Start(bool invoice)

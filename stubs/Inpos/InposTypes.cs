@@ -117,7 +117,7 @@ namespace Inpos
 
     public struct InposEcrMultipleSaleItems
     {
-        public const int MaxItems = 10;
+        internal const int MaxItems = 10;
         public ushort count;
         public InposEcrSaleItem[] items;
 
