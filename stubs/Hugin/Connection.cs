@@ -1,5 +1,5 @@
 // Stand-in for the Hugin device SDK's connection to the device (not the maker's code). The device is the in-process
-// stand-in CompactPrinter, so no port or socket is opened: the serial and TCP settings are taken and kept, not used.
+// stand-in CompactPrinter, so no port or socket is opened: the serial and TCP settings are taken and not used.
 namespace Hugin.POS.CompactPrinter.FP300
 {
     public interface IConnection
@@ -14,7 +14,7 @@ namespace Hugin.POS.CompactPrinter.FP300
     public abstract class StandInConnection : IConnection
     {
         public bool IsOpen { get; private set; }
-        public int FPUTimeout { get; set; }
+        public int FPUTimeout { set { } }
 
         public void Open()
         {
@@ -34,25 +34,15 @@ namespace Hugin.POS.CompactPrinter.FP300
 
     public class SerialConnection : StandInConnection
     {
-        public readonly string PortName;
-        public readonly int BaudRate;
-
         public SerialConnection(string APortName, int ABaudRate)
         {
-            PortName = APortName;
-            BaudRate = ABaudRate;
         }
     }
 
     public class TCPConnection : StandInConnection
     {
-        public readonly string IP;
-        public readonly int Port;
-
         public TCPConnection(string AIP, int APort)
         {
-            IP = AIP;
-            Port = APort;
         }
     }
 }

@@ -11,12 +11,30 @@ namespace DalmeZo.Tests
     public class IsTestleri
     {
         [Fact]
-        public void Baslarken_cihaza_baglanip_eslesir()
+        public void Baslarken_cihaza_baglanip_eslesir_ve_Kapat_ile_biter()
         {
             using (var kasa = new Kasa())
             {
                 Assert.Contains("ÖKC FO00015282 eşleşti: HUGIN HUGIN COMPACT terminal FO00015282", kasa.Erp.Printout);
                 Assert.Equal("TAMAM=KDVAL=KDV bilgileri alındı.", kasa.Is("GETKDV"));
+
+                // Kapat is the left button of the bottom row, above the status bar, on the Xvfb screen.
+                string pencere = Xdotool("search --onlyvisible --name Servis").Split('\n')[0];
+                int yukseklik = int.Parse(Xdotool("getwindowgeometry --shell " + pencere).Split('\n').First(l => l.StartsWith("HEIGHT=")).Substring(7));
+                Xdotool(string.Format("mousemove --window {0} 40 {1} click 1", pencere, yukseklik - 45));
+                Assert.True(kasa.Exe.WaitForExit(15000));
+                Assert.Equal(1, kasa.Exe.ExitCode);
+            }
+        }
+
+        private static string Xdotool(string AArgs)
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo("xdotool", AArgs) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var x = System.Diagnostics.Process.Start(psi))
+            {
+                string s = x.StandardOutput.ReadToEnd();
+                x.WaitForExit(5000);
+                return s.Trim();
             }
         }
 

@@ -45,12 +45,13 @@ namespace DalmeZo.Tests
     internal sealed class Kasa : IDisposable
     {
         public readonly ErpFolder Erp = new ErpFolder();
+        public readonly System.Diagnostics.Process Exe;
 
         public Kasa(string AAyarlar = "")
         {
             Erp.Write("okcayarlar.dat", Erp.Read("okcayarlar.dat") + AAyarlar);
             Veri.Kopyala(Erp.Dir, "okceslestirmeler.dat");
-            Erp.Start("DalmeZo.exe");
+            Exe = Erp.Start("DalmeZo.exe");
             Assert.True(ErpFolder.Until(() => Erp.Printout.Contains("eşleşti"), 40), "eşleşme yok");
         }
 
