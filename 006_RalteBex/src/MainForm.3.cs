@@ -442,13 +442,13 @@ namespace RalteBex
                     HataKoduDurumuAyarla(FSonucKodu, false);
                     FDLLDurumu = false;
                     sDLLVersion = "Uncompatible DLL Version.\nDll Version Expected (minimum): 1602030800\nDll Version Found : " + GMP_Tools.SetEncoding(m_dllVersion);
-                    SonucMesajAyarla(true, true, string.Format("{0}. {1}: {2}", sDLLVersion, FSonucKodu.ToString(), FSonucKoduSTR));
+                    SonucMesajAyarla(true, true, string.Format("HATA=DLL Versiyon={0}. {1}: {2}", sDLLVersion, FSonucKodu.ToString(), FSonucKoduSTR));
                 }
                 else if (string.Compare(GMP_Tools.SetEncoding(m_dllVersion), "1602030800") < 0)
                 {
                     FDLLDurumu = false;
                     sDLLVersion = "Uncompatible DLL Version.\nDll Version Expected (minimum): 1602030800\nDll Version Found : " + GMP_Tools.SetEncoding(m_dllVersion);
-                    SonucMesajAyarla(true, true, sDLLVersion);
+                    SonucMesajAyarla(true, true, "HATA=DLL Versiyon=" + sDLLVersion);
                 }
                 // At most 20 interface handles are read. Each listed handle overwrites
                 // CurrentInterface, so the last one returned becomes the active interface. With
@@ -502,7 +502,7 @@ namespace RalteBex
                     customCulture.NumberFormat.CurrencyGroupSeparator = ".";
                     customCulture.NumberFormat.NumberDecimalSeparator = ",";
                     customCulture.NumberFormat.NumberGroupSeparator = ".";
-                    Application.CurrentCulture = customCulture;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = customCulture;
                 }
 
                 // The interval must be set before the timer is enabled. Connection setup also runs

@@ -372,8 +372,8 @@ namespace RalteBex
                     IslemBasiSonuTemelAyarlar("BITIR");
                     return false;
                 }
-                // If the settings file fails to load, no threads start yet true is still returned,
-                // and FGenelIslemVar stays set.
+                // If the settings file fails to load, no threads start and the busy flag is
+                // released; true is still returned.
                 if (AyarlarDoyasiYukle())
                 {
                     // The message code must be set before the waiting thread starts, because that
@@ -385,6 +385,8 @@ namespace RalteBex
                     Thread TEslestirmeIslemleri = new Thread(EslestirmeIslemleri);
                     TEslestirmeIslemleri.Start();
                 }
+                else
+                    IslemBasiSonuTemelAyarlar("BITIR");
                 return true;
             }
             catch (Exception EX)
@@ -592,9 +594,8 @@ namespace RalteBex
             {
                 FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, 10000);
                 ActiveTransactionHandle = Handle;
-                // FBaglantiKoptu reflects the last HataKoduDurumuAyarla call, not this FP3_Start
-                // result.
-                if (FBaglantiKoptu)
+                // Any result other than success or an open receipt with payments fails the start.
+                if (FSonucKodu != 0 && FSonucKodu != 0x820 && FSonucKodu != 0x90D)
                 {
                     HataKoduDurumuAyarla(FSonucKodu);
                     SonucMesajAyarla(true, true, String.Format("HATA=Handle Aç=Fiş işlemi başlatılamadı. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));

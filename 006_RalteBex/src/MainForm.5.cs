@@ -60,7 +60,7 @@ namespace RalteBex
                     foreach (XmlNode itemNode in xmlList)
                     {
                         if(itemNode["NOEND_YZK_TOPLAM_FIS"] != null) FErpToplamFIS = StrToDecimalDef(itemNode["NOEND_YZK_TOPLAM_FIS"].InnerText.Trim().ToString(), 0);
-                        if(itemNode["NOEND_YZK_TOPLAM_FIS"] != null) FHareketCount = StrToIntDef(itemNode["NOEND_YZK_HAREKET_COUNT"].InnerText.Trim().ToString(), 0);
+                        if(itemNode["NOEND_YZK_HAREKET_COUNT"] != null) FHareketCount = StrToIntDef(itemNode["NOEND_YZK_HAREKET_COUNT"].InnerText.Trim().ToString(), 0);
                         if(itemNode["NOEND_YZK_TOPLAM_ODENECEK"] != null) FErpToplamODENECEK = StrToDecimalDef(itemNode["NOEND_YZK_TOPLAM_ODENECEK"].InnerText.Trim().ToString(), 0);
                         if(itemNode["NOEND_YZK_TOPLAM_IND"] != null) FErpKDVTutari = StrToDecimalDef(itemNode["NOEND_YZK_TOPLAM_IND"].InnerText.Trim().ToString(), 0);
                         if(itemNode["NOEND_YZK_FATURAKESILSIN"] != null) FErpFaturaKesilsin = StrToIntDef(itemNode["NOEND_YZK_FATURAKESILSIN"].InnerText.Trim().ToString(), 0);
@@ -342,11 +342,10 @@ namespace RalteBex
                     }
 
 
-                    // A package is sent when the product-line counter reaches FPaketLimiti, or
-                    // when it equals the movement count read from the invoice master. If the XML
-                    // has more HAREKET rows than that count, the rows after it are sent only when
-                    // a later package fills up.
-                    if (FSatirSayisiUrun == FPaketLimiti || FHareketCount == FSatirSayisiUrun)
+                    // A package is sent when the product-line counter reaches FPaketLimiti, when
+                    // it equals the movement count read from the invoice master, or at the last
+                    // HAREKET row.
+                    if (FSatirSayisiUrun == FPaketLimiti || FHareketCount == FSatirSayisiUrun || itemNode == xmlList[xmlList.Count - 1])
                     {
                         // Ara Toplam için
                         if (!CokluSatisListesiToOKC(FCihazSeriNo))
@@ -357,7 +356,7 @@ namespace RalteBex
                             SonucMesajAyarla(true, true, "HATA=HATA_SOR;Çoklu Ödeme=ÖKC çoklu ödeme gönderim işlemi hatası. " + FSonucKodu.ToString() + ": " + FSonucKoduSTR);
                             return false;
                         }
-                        FToplamHareket = 0;
+                        FSatirSayisiUrun = 0;
                         m_listBatchCommand.Items.Clear();
 
                     }

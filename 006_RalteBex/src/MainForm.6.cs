@@ -355,7 +355,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeGiderPusulasi > 0)
-								cokluOdeme = OKCOdemeEkle(512, FOdemeGiderPusulasi, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(1024, FOdemeGiderPusulasi, tumOdemeTipleriTestOid);
 						}
 						else
 							return false;
@@ -367,7 +367,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemePuan > 0)
-								cokluOdeme = OKCOdemeEkle(1024, FOdemePuan, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(512, FOdemePuan, tumOdemeTipleriTestOid);
 						}
 						else
 							return false;

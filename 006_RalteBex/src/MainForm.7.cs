@@ -577,6 +577,8 @@ namespace RalteBex
                 // Banka iptal ödemesi yapýlýyorsa parametreleri ayarla.
                 if ((FIslemTamam == true) && (FFonksIslemKodu == Globals.FNK_BANK_PAYMENT_CANCELLATION_WITHOUT_LAST_DOC))
                     FIslemTamam = BankaIptalIslemi(ref FBankaAyarlari);
+                if ((FIslemTamam == true) && (FFonksIslemKodu == Globals.FNK_YAP_YAZARKASA_BANKA_MALI_RAPORU))
+                    FIslemTamam = BankaIadeIslemi(ref FBankaAyarlari) && Json_GMPSmartDLL.FP3_FunctionBankingRefund(CurrentInterface, ref FBankaAyarlari, 120000) == 0;
                 if (FIslemTamam)
                 {
                     try

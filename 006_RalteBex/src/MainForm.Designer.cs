@@ -669,6 +669,7 @@ namespace RalteBex
 			this.btnBankaListYukle.Size = new System.Drawing.Size(26, 24);
 			this.btnBankaListYukle.TabIndex = 135;
 			this.btnBankaListYukle.UseVisualStyleBackColor = true;
+			this.btnBankaListYukle.Click += new System.EventHandler(this.BtnBankaListYukleClick);
 			// 
 			// ComboBankaList
 			// 

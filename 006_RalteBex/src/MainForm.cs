@@ -556,10 +556,9 @@ namespace RalteBex
 			   	{
 					FGenelEkle = AGenelEkle;
 			   		FKisaMesaj = AMesaj;
-					// The display runs on a new thread for each message. Any exception while
-					// setting it up is swallowed, so a failed message is lost silently.
-					Thread t = new Thread(KisaMesajGoster);
-			    	t.Start();
+					// The display runs on the form's thread. Any exception while setting it up
+					// is swallowed, so a failed message is lost silently.
+					labelAciklama.UIThread(KisaMesajGoster);
 			  	}
 			}
 			catch(Exception){}

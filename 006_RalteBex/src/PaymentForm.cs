@@ -211,10 +211,10 @@ namespace RalteBex
 					// A payment is accepted only if it is not flagged 4 and its amount is above
 					// zero. Text that fails to parse defaults to 0 and is rejected.
 					if (this.FOdemeflags != 4 && tmp.StrToDecimalDef(tmp2, 0m) > 0) {
-						this.DialogResult = System.Windows.Forms.DialogResult.OK;
 						this.FIptalEdilsin = true;
+						this.DialogResult = System.Windows.Forms.DialogResult.OK;
 						// Closing fires FormClosed, which sets DialogResult again from
-						// FIptalEdilsin.
+						// FIptalEdilsin, so that flag is set first.
 						base.Close();
 					} else {
 						if (this.FOdemeflags == 4) {
