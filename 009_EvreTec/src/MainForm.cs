@@ -387,6 +387,7 @@ namespace EvreTec
                     appCurrCulture.NumberFormat.NumberDecimalSeparator = ",";
                     appCurrCulture.NumberFormat.NumberGroupSeparator = ".";
                     Application.CurrentCulture = appCurrCulture;
+                    Thread.CurrentThread.CurrentCulture = appCurrCulture;
                 }
 
                 this.timerSatis.Interval = FTimerInterval;
@@ -2238,7 +2239,7 @@ namespace EvreTec
                 {
                     this.BelgeFisFaturaIptal(true);
                 }
-                SonucMesajAyarla(true, true, $"HATA=HAREKET={LimitAsimKisimNo.ToString()} nolu Kısım toplam satışı limitin ({(Convert.ToDecimal(LimitAsimKisimLimiti/100)).ToString()}) üzerinde.");
+                SonucMesajAyarla(true, true, $"HATA=HAREKET={LimitAsimKisimNo.ToString()} nolu Kısım toplam satışı limitin ({(Convert.ToDecimal(LimitAsimKisimLimiti)/100).ToString()}) üzerinde.");
                 return false;
             }
             this.SatisLogKaydi(false, false, "Satış hareket işlemleri tamamlandı.");
@@ -2579,7 +2580,6 @@ namespace EvreTec
                                 else
                                 {
                                     this.SonucMesajAyarla(true, true, String.Format("HATA=Belge Başlatma={0} başlatılamadı. {1}: {2}", this.GetBelgeTipiAciklamasi(FErpBelgeTipi), FOKCHataKodu.ToString(), FOKCHataKoduSTR));
-                                    this.SonucMesajAyarla(true, true, String.Format("TAMAM=Belge Başlatma=Belge daha önceden başlatılmış."));
                                 }
                             }
                             else if (FKontrol && FIslemKodu == "BELGEIPTAL")
