@@ -62,6 +62,7 @@ namespace EvreTec
                     }
 
                 }
+                if (!FHataDrm) { SonucMesajAyarla(true, true, FHataMesajiResult); IslemBaslamaBitirmeAyarlari("BITIR"); return; }
                     FDLLVersion = "";
                     // FDLLVersion is reset first so that it stays empty if the library does not
                     // fill it.

@@ -463,11 +463,11 @@ namespace EvreTec
                             FOKCSatisKodu = FSatisStatus.statusCode;
                             FOKCHataKodu = (int)lARStatus;
                             // -10 also counts as busy here, unlike the other payment methods.
-                            if (FOKCHataKodu == -9 || FOKCHataKodu == -10 || FOKCHataKodu == -1103)
+                            if (FOKCHataKodu == -9 || FOKCHataKodu == -10 || FOKCHataKodu == -1103 || FOKCHataKodu == -1060 || FOKCHataKodu == -1112)
                             {
                                 //HARD_OPERATION_CANCELED = -9
                                 //CANCEL_OPERATION_NOT_START = -10
-                                if (FOKCHataKodu != 4 && FOKCHataKodu != -1112)
+                                if (FOKCHataKodu != 4)
                                 {
                                     Thread.Sleep(500);
                                     Limit = Limit + 1;

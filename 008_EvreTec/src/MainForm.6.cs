@@ -24,7 +24,7 @@ namespace EvreTec
                 }
                 else
                 {
-                    if ((FOKCSatisKodu == 3) && (FOKCSatisKodu == 4))
+                    if ((FOKCSatisKodu == 3) || (FOKCSatisKodu == 4))
                     {
                         MessageBox.Show("Cihaz da satış mevcut. Lütfen daha sonra yeniden deneyiniz.");
                     }
@@ -131,7 +131,7 @@ namespace EvreTec
                 }
                 else
                 {
-                    if ((FOKCSatisKodu == 3) && (FOKCSatisKodu == 4))
+                    if ((FOKCSatisKodu == 3) || (FOKCSatisKodu == 4))
                     {
                         MessageBox.Show("Cihaz da satış mevcut. Lütfen daha sonra yeniden deneyiniz.");
                     }
@@ -525,7 +525,7 @@ namespace EvreTec
                 }
                 else
                 {
-                    if ((FOKCSatisKodu == 3) && (FOKCSatisKodu == 4))
+                    if ((FOKCSatisKodu == 3) || (FOKCSatisKodu == 4))
                     {
                         MessageBox.Show("Cihaz da satış mevcut. Lütfen daha sonra yeniden deneyiniz.");
                     }
@@ -570,7 +570,7 @@ namespace EvreTec
                 }
                 else
                 {
-                    if ((FOKCSatisKodu == 3) && (FOKCSatisKodu == 4))
+                    if ((FOKCSatisKodu == 3) || (FOKCSatisKodu == 4))
                     {
                         MessageBox.Show("Cihaz da satış mevcut. Lütfen daha sonra yeniden deneyiniz.");
                     }

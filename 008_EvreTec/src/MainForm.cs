@@ -123,7 +123,6 @@ namespace EvreTec
         private Button BtnTamamlamaIptal;
         private Button btnTemizle;
         private Button btnEkranMsjKapat;
-        private System.ComponentModel.IContainer components = null;
 
         private int FOKCDurumKodu = 0;
         private string FOKCDurumKoduSTR = "";
@@ -338,6 +337,7 @@ namespace EvreTec
 
                     Application.CurrentCulture.NumberFormat.NumberDecimalSeparator = ",";
                     Application.CurrentCulture.NumberFormat.NumberGroupSeparator = ".";
+                    System.Threading.Thread.CurrentThread.CurrentCulture = Application.CurrentCulture; // Application.CurrentCulture does not reach the thread under Mono
                 }
                 timerSatis.Interval = FTimerInterval;
                 timerSatis.Enabled = true;
@@ -532,7 +532,7 @@ namespace EvreTec
         /// can never be set to zero or a negative number this way. "abc" and "-5" both give
         /// ADefault, "7" gives 7.
         /// </summary>
-        public static int StrToIntDef(string AValue, int ADefault)
+        public int StrToIntDef(string AValue, int ADefault)
         {
             int value = ADefault;
             // TryParse writes 0 to the out value when parsing fails, so the pre-set default is
@@ -673,7 +673,7 @@ namespace EvreTec
                 {
                     labelAciklama.UIThread(() => { labelAciklama.Text = AMesaj.Trim(); });
                     if (AGenelEkle)
-                        textboxLog.UIThread(() => { textboxLog.Lines = MStrGenelListesi.ToArray(); });
+                        textboxLog.UIThread(() => { textboxLog.Lines = MStrSatisLog.ToArray(); });
 
                     // Lets the form repaint while the caller keeps the UI thread busy, for example
                     // inside IslemBeklemeMesaji's sleep loop.

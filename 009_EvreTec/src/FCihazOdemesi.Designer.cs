@@ -90,7 +90,6 @@ namespace EvreTec
             this.btnNakitOdeme.TabIndex = 33;
             this.btnNakitOdeme.Text = "Nakit Ödeme Yap";
             this.btnNakitOdeme.UseVisualStyleBackColor = false;
-            this.btnNakitOdeme.Visible = false;
             this.btnNakitOdeme.Click += new System.EventHandler(this.BtnNakitOdemeClick);
             // 
             // btnPosOdeme
@@ -107,7 +106,6 @@ namespace EvreTec
             this.btnPosOdeme.TabIndex = 27;
             this.btnPosOdeme.Text = "Pos Ödemesi Yap";
             this.btnPosOdeme.UseVisualStyleBackColor = false;
-            this.btnPosOdeme.Visible = false;
             this.btnPosOdeme.Click += new System.EventHandler(this.BtnPosOdemeClick);
             // 
             // btnFisIptalEt
