@@ -3,8 +3,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace PriviRel.Utility
-{
+namespace PriviRel.Utility;
 public class Utility
 {
     public enum enumMODLAR
@@ -496,8 +495,8 @@ public class Utility
     }
 }
 /// <summary>
-/// ERP payment types (ISLEM_TURU) that the payment loop treats apart; the values are the ERP codes
-/// that GetErpOdemeKoduAdi names.
+/// ERP payment types (ISLEM_TURU) in GetErpOdemeKoduAdi's numbering: 5 is "Kredi Kartı"; 6 is "Pos",
+/// the sale type that carries a POS name (18 is its refund), which the company-card line clears.
 /// </summary>
 public enum enumERPISLEMTURLERI
 {
@@ -505,7 +504,8 @@ public enum enumERPISLEMTURLERI
     erpOdemeFirmaKrediKarti = 6
 }
 /// <summary>
-/// Device payment codes, the same numbers as the SDK's ENUM_PAYMENT_TYPE and GetOKCOdemeKoduAdi.
+/// Device payment codes in GetOKCOdemeKoduAdi's numbering, cast as they are to ENUM_PAYMENT_TYPE: 1 "Nakit" and
+/// 11 "Kredi Kartı2" bound the valid codes, 2 "Kredi Kartı", 9 "NOT_PAID" for the remainder left unpaid.
 /// </summary>
 public enum enumODEMESEKLI
 {
@@ -513,5 +513,4 @@ public enum enumODEMESEKLI
     ENUM_PAYMENT_TYPE_OF_CREDIT_CARD = 2,
     ENUM_PAYMENT_TYPE_OF_BROKEN_PAYMENT = 9,
     ENUM_PAYMENT_TYPE_OF_TICKET_2 = 11
-}
 }

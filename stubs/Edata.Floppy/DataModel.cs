@@ -100,8 +100,8 @@ namespace Edata.Floppy.DataModel
 
     public class PaymentItemEntry
     {
-        public int iPaymentType;
-        public double decAmount;
+        internal int iPaymentType;
+        internal double decAmount;
     }
 
     public class OrderEntry

@@ -33,7 +33,6 @@ namespace ProgramTests
         {
             using (Kasa k = new Kasa())
             {
-                k.FaturaCevabi = null;
                 Assert.Equal("HATA=XMLSatisOdemeIslemleri=Çek ÖKC ödeme kodu geçersiz.", k.Komut("FATURAFIS_GONDER;0;;", Kasa.Fatura(10, new[] { "1;ELMA;1;10" }, new[] { "7;10" })));
                 Assert.True(k.AcikBelgeVar);
                 k.Cagir("BtnSatisTamamlaIptalClick", null, Bos);

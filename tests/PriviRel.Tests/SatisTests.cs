@@ -42,7 +42,7 @@ namespace ProgramTests
                 Assert.Equal("TAMAM=TAMAM=Fiş işlemi tamamlandı.", k.Komut("FATURAFIS_GONDER;0;;", x));
                 string p = Kasa.Printout;
                 Assert.Matches(@"BROKEN_PAYMENT\s+30\.00", p);
-                Assert.True(p.IndexOf("[ÇEKMECE AÇILDI]") < p.IndexOf("ELMA"));
+                Assert.StartsWith("[ÇEKMECE AÇILDI]", p);
             }
         }
 
