@@ -652,11 +652,11 @@ namespace EvreTec
                 // the index throws and the caller sees the exception.
                 string[] data = AMesaj.Trim().Split(FAyracEsit);
                 String vEkrandbKey = data[2];
-                KisaMesajAyarla(AGenelEkle, vEkrandbKey);
 
                 // Every result message also goes to the sales log list, but it is only written to
                 // disk when SatisLogKaydi is called with aKaydet.
                 MStrSatisLog.Add(AMesaj);
+                KisaMesajAyarla(AGenelEkle, vEkrandbKey);
                 MStrSonuc.Add(AMesaj);
                 // The result file is rewritten on each call with the whole list, so with ATemizle
                 // false earlier messages stay in the file.

@@ -273,18 +273,38 @@ namespace EvreTec008.Tests
             }
         }
 
+        // The card pays 10,00 of 24,00 and the device refuses the cheque of 20,00: the receipt stays open, unpaid.
+        static string OdenmemisSatis()
+        {
+            return Block(Data("fatura.xml"), "KAPALIFATURA", "<HAREKET><ISLEM_TURU>1</ISLEM_TURU><BLBNHSKODU>5</BLBNHSKODU><POS_DETAY>POS1</POS_DETAY><KPB_ATUT>10,00</KPB_ATUT></HAREKET>" + Odeme(2, "20,00"));
+        }
+
         [Fact]
         public void A_sale_left_unpaid_on_the_device_holds_the_next_request_at_the_info_screen()
         {
-            string xml = Block(Data("fatura.xml"), "KAPALIFATURA", "<HAREKET><ISLEM_TURU>1</ISLEM_TURU><BLBNHSKODU>5</BLBNHSKODU><POS_DETAY>POS1</POS_DETAY><KPB_ATUT>10,00</KPB_ATUT></HAREKET>" + Odeme(2, "20,00"));
             using (var erp = Start())
             {
-                Assert.Equal("HATA=HATA_SOR;Çek Ödemesi=Çek ödeme işlemi tamamlanamadı. -45: Bu ödeme tipinde kalan tutardan fazla ödeme alınmaz", Run(erp, "SATISGONDER", xml));
+                Assert.Equal("HATA=HATA_SOR;Çek Ödemesi=Çek ödeme işlemi tamamlanamadı. -45: Bu ödeme tipinde kalan tutardan fazla ödeme alınmaz", Run(erp, "SATISGONDER", OdenmemisSatis()));
                 erp.Write("okcislemkodu.dat", "BELGEIPTAL");
                 Click("Entegrasyonu$", 194, 341);
                 Assert.True(ErpFolder.Until(() => !erp.Exists("okcislemkodu.dat"), 30));
                 Assert.Equal("HATA=Bilgi Ekranı=Ödemesi tamamlanmamış satiş mevcut. İşlemi cihazdan tamamlayınız.", Read(erp, "entegrasyonsonuc.dat").Trim());
                 Assert.DoesNotContain("İPTAL", erp.Printout);
+            }
+        }
+
+        [Fact]
+        public void Controlled_completion_takes_the_rest_of_an_unpaid_sale_in_cash()
+        {
+            using (var erp = Start())
+            {
+                Assert.StartsWith("HATA=HATA_SOR;", Run(erp, "SATISGONDER", OdenmemisSatis()));
+                Click("EvreTec Servis", 133, 60);
+                Click("EvreTec Servis", 286, 358);
+                Click("Nakit", 20, 20);
+                Click("^OK$", 5, 5);
+                Assert.True(ErpFolder.Until(() => erp.Printout.Contains("---- SATIŞ FİŞİ SONU ----"), 10));
+                Assert.Contains("NAKİT                14,00", erp.Printout);
             }
         }
 

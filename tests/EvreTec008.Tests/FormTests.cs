@@ -140,6 +140,7 @@ namespace EvreTec008.Tests
             Assert.StartsWith("2: ", Alan<Label>("labelSatisDurumuGizli").Text);
             Tikla("Button3Click");
             Assert.Equal("HATA=HAREKET=Satis dosyasında hareket kaydı mevcut değil.", File.ReadAllText(MainForm.prjDosyaYollari.dosyaEntegreSonucu).Trim());
+            Assert.Contains("HATA=HAREKET=Satis dosyasında hareket kaydı mevcut değil.", Alan<RichTextBox>("textboxLog").Lines);
             Tikla("Button2Click");
             Assert.Contains("*** SATIŞ FİŞİ İPTAL ***", Yazilan());
             Tikla("Button4Click");
