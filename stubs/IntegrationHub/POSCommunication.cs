@@ -48,7 +48,7 @@ namespace IntegrationHub
         private class AcikBelge
         {
             public string SepetNo;
-            public int Toplam, Odenen, Nakit;
+            public int Toplam, Odenen;
         }
 
         private static POSCommunication FInstance;
@@ -287,7 +287,7 @@ namespace IntegrationHub
             }
         }
 
-        /// <summary>Takes one payment: a card waits for the customer and is refused over the card's limit.</summary>
+        /// <summary>Takes one payment: a card waits for the customer and is refused over the card's limit; change comes from cash only.</summary>
         private bool OdemeAl(AcikBelge ABelge, JObject AOdeme)
         {
             int tip = (int?)AOdeme["type"] ?? 1;
@@ -303,17 +303,14 @@ namespace IntegrationHub
                 {
                     return false;
                 }
-                if (tip == 3 && tutar > FCihaz.cardLimit)
+                bool paraUstu = tip != 1 && ABelge.Odenen + tutar > ABelge.Toplam;
+                if ((tip == 3 && tutar > FCihaz.cardLimit) || paraUstu)
                 {
                     Yaz(String.Format("{0} {1} REDDEDİLDİ", AOdeme["description"], Tutar(tutar)), "");
-                    Cevap(FisBasildi, 8, "Kart ödemesi reddedildi: limit yetersiz.");
+                    Cevap(FisBasildi, 8, paraUstu ? "Para üstü yalnız nakit ödemeden verilir." : "Kart ödemesi reddedildi: limit yetersiz.");
                     return false;
                 }
                 ABelge.Odenen += tutar;
-                if (tip == 1)
-                {
-                    ABelge.Nakit += tutar;
-                }
                 Yaz(String.Format("{0} ({1}) {2}{3}", AOdeme["description"], tip, Tutar(tutar),
                     (int?)AOdeme["operatorId"] > 0 ? " OPERATÖR " + AOdeme["operatorId"] : ""), "");
                 kapandi = ABelge.Odenen >= ABelge.Toplam;
