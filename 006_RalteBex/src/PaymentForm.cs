@@ -214,7 +214,7 @@ namespace RalteBex
 						this.FIptalEdilsin = true;
 						this.DialogResult = System.Windows.Forms.DialogResult.OK;
 						// Closing fires FormClosed, which sets DialogResult again from
-						// FIptalEdilsin, so that flag is set first.
+						// FIptalEdilsin.
 						base.Close();
 					} else {
 						if (this.FOdemeflags == 4) {

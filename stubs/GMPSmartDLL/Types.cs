@@ -25,8 +25,7 @@ public enum ECurrency
 
 public enum EItemUnitTypes
 {
-	ITEM_ADET = 0,
-	ITEM_KILOGRAM = 2
+	ITEM_ADET = 0
 }
 
 public enum EPaymentTypes

@@ -1,5 +1,6 @@
 // Each job run the way the ERP runs it: the built RalteBex.exe started in a fresh folder, the ERP's files written
 // beside it, the answer read from entegrasyonsonuc.dat and the register stand-in's printout checked.
+using System.Diagnostics;
 using System.IO;
 using System.Text;
 using ProgramTests;
@@ -138,6 +139,32 @@ namespace RalteBex.Tests
 		{
 			using (ErpFolder erp = new ErpFolder())
 				Assert.StartsWith(AAnswer, Run(erp, ACode));
+		}
+
+		[Fact]
+		public void KapatButtonEndsTheService()
+		{
+			using (ErpFolder erp = new ErpFolder())
+			{
+				Process exe = erp.Start("RalteBex.exe");
+				Assert.True(ErpFolder.Until(() => Directory.Exists(erp.PathOf("SybenoOKCLog")), 30));
+				Assert.StartsWith("TAMAM=", Run(erp, "KDVBILGILERIAL"));
+				// Kapat is the left button of the bottom row on the first tab, above the status bar.
+				string pencere = Xdotool("search --onlyvisible --name Servis").Split('\n')[0];
+				Xdotool("mousemove --window " + pencere + " 40 555 click 1");
+				Assert.True(exe.WaitForExit(15000));
+				Assert.Equal(1, exe.ExitCode);
+			}
+		}
+
+		private static string Xdotool(string AArgs)
+		{
+			using (Process x = Process.Start(new ProcessStartInfo("xdotool", AArgs) { UseShellExecute = false, RedirectStandardOutput = true }))
+			{
+				string s = x.StandardOutput.ReadToEnd();
+				x.WaitForExit(5000);
+				return s.Trim();
+			}
 		}
 
 		[Fact]
