@@ -20,6 +20,8 @@ namespace IntegrationHub
         // Serial-in callback types: 1 a step is done (basket taken, payment taken), 3 the document's result,
         // 9 the basket could not be taken, 10 the ticket is printed (status 0) or the payment failed.
         private const int AdimTamam = 1, BelgeSonucu = 3, SepetIslenemedi = 9, FisBasildi = 10;
+        /// <summary>Milliseconds the POS takes to take a payment sent on its own before it answers.</summary>
+        private const int OdemeSuresi = 500;
 
         private class Kisim
         {
@@ -164,7 +166,7 @@ namespace IntegrationHub
             {
                 return 0;
             }
-            ThreadPool.QueueUserWorkItem(_ => OdemeAl(belge, odeme));
+            ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(OdemeSuresi); OdemeAl(belge, odeme); });
             return 1;
         }
 

@@ -34,10 +34,17 @@ namespace ProgramTests
             return Path.Combine(Dir, name);
         }
 
-        /// <summary>Writes a file as the ERP does (windows-1254 unless told otherwise).</summary>
+        /// <summary>
+        /// Writes a file as the ERP does (windows-1254 unless told otherwise), aside first and then moved in, so a
+        /// polling program never reads it half written.
+        /// </summary>
         public void Write(string name, string text, Encoding encoding = null)
         {
-            File.WriteAllText(PathOf(name), text, encoding ?? Encoding.GetEncoding(1254));
+            string path = PathOf(name);
+            File.WriteAllText(path + ".yaziliyor", text, encoding ?? Encoding.GetEncoding(1254));
+            if (File.Exists(path))
+                File.Delete(path);
+            File.Move(path + ".yaziliyor", path);
         }
 
         public string Read(string name)

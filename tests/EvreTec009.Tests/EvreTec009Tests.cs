@@ -31,7 +31,8 @@ namespace ProgramTests
             File.AppendAllText(erp.PathOf("okcayarlar.dat"), AEkAyar, Tr);
             File.Copy(Veri("okceslestirmeler.dat"), erp.PathOf("okceslestirmeler.dat"));
             FProgram = erp.Start("EvreTec009.exe");
-            Assert.True(ErpFolder.Until(() => Pencere("Cihazla bağlantı kuruldu.") != null, 30), "cihaza bağlanmadı");
+            // The wait loop and the device's state callback both write the label, in either order.
+            Assert.True(ErpFolder.Until(() => Pencere("Cihazla bağlantı kuruldu.", "Bağlantı Durumu: Bağlı") != null, 30), "cihaza bağlanmadı");
             return erp;
         }
 
@@ -64,7 +65,9 @@ namespace ProgramTests
             {
                 AErp.Write(ADosya, AMetin);
             }
-            AErp.Write("okcislemkodu.dat", AKod + "\r\n");
+            // Written aside and moved in, so the program never reads the code file half written.
+            AErp.Write("okcislemkodu.tmp", AKod + "\r\n");
+            File.Move(AErp.PathOf("okcislemkodu.tmp"), AErp.PathOf("okcislemkodu.dat"));
             if (!ACevapBekle)
             {
                 return null;
@@ -97,11 +100,11 @@ namespace ProgramTests
             }
         }
 
-        /// <summary>The visible window (form or control) whose text is AAd, or null.</summary>
-        private static string Pencere(string AAd)
+        /// <summary>The visible window (form or control) whose text is one of AAdlar, or null.</summary>
+        private static string Pencere(params string[] AAdlar)
         {
             return Xdotool("search --onlyvisible --name .").Split('\n').Where(w => w.Trim() != "")
-                .FirstOrDefault(w => Xdotool("getwindowname " + w).Trim() == AAd);
+                .FirstOrDefault(w => AAdlar.Contains(Xdotool("getwindowname " + w).Trim()));
         }
 
         private static void Tikla(string AAd, string ATik = "click 1")

@@ -90,7 +90,7 @@ namespace ProgramTests
         {
             using (var erp = Erp("TEST"))
             {
-                erp.Write("ayarlar.dat", File.ReadAllText(erp.PathOf("ayarlar.dat")).Replace("127.0.0.1", "10.255.255.1"));
+                erp.Write("ayarlar.dat", File.ReadAllText(erp.PathOf("ayarlar.dat")).Replace("127.0.0.1", "192.0.2.1"));
                 Assert.StartsWith("HATA=Test=Bağlantı işlemi başarısız.", Run(erp));
             }
         }
