@@ -2155,8 +2155,12 @@ namespace inPosM120
                                             if (this.FYKasaDrm != 6)
                                         {
                                             FisDurumuSorgula();
+                                            if ((this.FNakit + this.FKKarti == this.FFisToplami) && this.FFisToplami > 0)
+                                            {
+                                                HataMesajiIsle(true, String.Format("TAMAM=TAMAM=Satış işlemi tamamlandı"));
+                                                return;
+                                            }
                                             HataMesajiIsle(true, String.Format("HATA=IPTAL= {0} satış işlemi iptal edildi.", this.FErpFaturaTipiSTR));
-                                            return;
                                         }
                                     }
                                 }
