@@ -170,9 +170,7 @@ namespace SolbeRix.Tests
         {
             using (var s = new Servis())
             {
-                string fatura = ErpRunTests.Fatura("<NOEND_YZK_TEMEL_FIYAT>30,00", "<NOEND_YZK_TEMEL_FIYAT>6977,50",
-                    "<NOEND_YZK_TOPLAM_FIS>52,50", "<NOEND_YZK_TOPLAM_FIS>7000,00", "<KPB_ATUT>32,50", "<KPB_ATUT>6980,00",
-                    "<VERGI_NO></VERGI_NO>", "<VERGI_NO>1234567890</VERGI_NO>");
+                string fatura = LimitUstu("1234567890");
                 string baslik = null;
                 s.Cevap = f =>
                 {
@@ -202,6 +200,38 @@ namespace SolbeRix.Tests
                 s.Cevap = f => { Servis.Tikla(f, "Vazgeç"); return true; };
                 Assert.Equal("HATA=XmlFaturaParse=Faturalı satış işlemini iptal ettiniz.", s.Gonder(fatura));
                 Assert.Equal(uzunluk, s.Printout.Length);
+            }
+        }
+
+        private static string LimitUstu(string vergiNo)
+        {
+            return ErpRunTests.Fatura("<NOEND_YZK_TEMEL_FIYAT>30,00", "<NOEND_YZK_TEMEL_FIYAT>6977,50",
+                "<NOEND_YZK_TOPLAM_FIS>52,50", "<NOEND_YZK_TOPLAM_FIS>7000,00", "<KPB_ATUT>32,50", "<KPB_ATUT>6980,00",
+                "<VERGI_NO></VERGI_NO>", "<VERGI_NO>" + vergiNo + "</VERGI_NO>");
+        }
+
+        // The register refuses the invoice's customer number: the dialog is asked again and the corrected number closes it.
+        [Fact]
+        public void Invoice_number_the_register_refuses_brings_the_dialog_back()
+        {
+            using (var s = new Servis())
+            {
+                var basliklar = new List<string>();
+                s.Cevap = f =>
+                {
+                    var fb = f as FaturaBilgileri;
+                    if (fb == null)
+                        return false;
+                    basliklar.Add(fb.labelFaturaBaslik.Text);
+                    if (basliklar.Count > 1)
+                        fb.edtTCVergiNo.Text = "1234567890";
+                    fb.edtFaturaNo.Text = "A123";
+                    Servis.Tikla(fb, "Tamam");
+                    return true;
+                };
+                Assert.Equal("TAMAM=TAMAM=Fatura işlemi satış işlemi tamamlandı.", s.Gonder(LimitUstu("12345ABCDE")));
+                Assert.Equal(new[] { "FATURA BİLGİLERİ", "Hatalı fatura bilgisi. Lütfen doğru bilgi girişi yapınız." }, basliklar);
+                Assert.Contains("FATURA NO: A123  VKN: 1234567890", s.Printout);
             }
         }
 

@@ -1782,6 +1782,7 @@ namespace SolbeRix
                                     s = FaturaSatisiTamamla(true);
                                     if (s != "" && genelSonucKodu != 0)
                                     {
+                                        faturaTcVergiNo = "";
                                     }
                                     else
                                         break; // While
