@@ -72,6 +72,7 @@ namespace RalteBex
                             MessageBox.Show(String.Format("HATA=Hata=Kontrollü Satış Tamamlama/İptal İşlemi yapılamadı. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));
                             return;
                         }
+                        ActiveTransactionHandle = 0;
                         // Reaching this point means the close succeeded but there was nothing to
                         // cancel, so the result is shown with the error prefix even though the
                         // code is 0.

@@ -247,6 +247,19 @@ namespace RalteBex.Tests
 		}
 
 		[Fact]
+		public void SatisIptalButtonWithNothingOpenLeavesTheNextSaleItsReceipt()
+		{
+			using (FormRun run = new FormRun())
+			{
+				run.Tab("tabRaporlar");
+				FormRun.Click(run.Form, "BtnSatisIptal");
+				Assert.StartsWith("HATA=Hata=Kontrollü Satış Tamamlama/İptal İşlemi yapılacak fiş yok.", run.Messages.Last());
+				Assert.StartsWith("TAMAM=TAMAM=Fiş işlemi tamamlandı.", run.Job("SATISGONDER", ErpJobTests.Data("fatura.xml")));
+				Assert.Contains("TOPLAM *102,00", run.Printout);
+			}
+		}
+
+		[Fact]
 		public void BankListButtonFillsTheListAndHideShowGoThroughTheTray()
 		{
 			using (FormRun run = new FormRun())
