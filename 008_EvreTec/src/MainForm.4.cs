@@ -742,6 +742,7 @@ namespace EvreTec
                         FOKCHataKodu.ToString(), FOKCHataKoduSTR));
                     return false;
                 }
+                if (!OKCSatisDurumuKontrolu("Belge başlatma sonrası")) return false;
                 #endregion
             }
             //------------------------------------------------------

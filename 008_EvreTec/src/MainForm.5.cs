@@ -259,15 +259,14 @@ namespace EvreTec
                     // payment.
                     if (FOKCSatisKodu == 5)
                     {
-                        // Only reached when FOKCSatisKodu is 5, so this check is always true; and
-                        // since toplam was just reset to 0, the "not completed" message is the one
-                        // that always shows.
+                        // Only reached when FOKCSatisKodu is 5, so this check is always true;
+                        // toplam is the unpaid amount, so nothing left unpaid means completed.
                         if (FOKCSatisKodu != 6 && !FBelgeIptalEdildi)
                         {
                             if (toplam <= 0)
-                                MessageBox.Show(String.Format("{0} ödemesi tamamlanamadı.", GetBelgeTipiAciklamasi(FErpBelgeTipi)));
-                            else
                                 MessageBox.Show(String.Format("{0} ödemesi tamamlandı.", GetBelgeTipiAciklamasi(FErpBelgeTipi)));
+                            else
+                                MessageBox.Show(String.Format("{0} ödemesi tamamlanamadı.", GetBelgeTipiAciklamasi(FErpBelgeTipi)));
                         }
                         OKCEkranBilgiMesajiKapat();
                         return true;
@@ -312,7 +311,6 @@ namespace EvreTec
                     Ret = controller.printReceiptVoid();
                     OKCHataKoduBilgiAyarla((int)Ret, true);
 
-                    OKCEkranBilgiMesajiKapat();
                     if (FOKCHataKodu == 0)
                     {
                         MessageBox.Show("Fiş iptal edildi.");
@@ -321,6 +319,7 @@ namespace EvreTec
                     {
                         MessageBox.Show(string.Format("Fiş iptal edilemedi. {0}: {1}", FOKCHataKodu.ToString(), FOKCHataKoduSTR));
                     }
+                    OKCEkranBilgiMesajiKapat();
                 }
 
                 return true;

@@ -39,7 +39,7 @@ namespace EvreTec008.Tests
         }
 
         // A sale of one item paid in cash, for the given total.
-        static string NakitSatis(string tutar, int kisim = 1)
+        internal static string NakitSatis(string tutar, int kisim = 1)
         {
             string xml = Set(Set(Data("fatura.xml"), "NOEND_YZK_TOPLAM_ODENECEK", tutar), "NOEND_YZK_HAREKET_COUNT", "1");
             return Block(Block(xml, "FATURAHAREKET", Kalem("KAZAN", tutar, "1", kisim)), "KAPALIFATURA", Odeme(3, tutar));
@@ -233,6 +233,18 @@ namespace EvreTec008.Tests
                 Assert.Equal("TAMAM=Belge İptal=Fiş işlemi iptali başarılı.", Run(erp, "BELGEIPTAL"));
                 Assert.Equal("TAMAM=Belge İptal=İptal edilecek belge bulunamadı.", Run(erp, "BELGEIPTAL"));
                 Assert.Contains("*** SATIŞ FİŞİ İPTAL ***", erp.Printout);
+            }
+        }
+
+        [Fact]
+        public void A_cash_sale_after_a_voided_receipt_is_answered_TAMAM()
+        {
+            using (var erp = Start())
+            {
+                Assert.Equal("TAMAM=Belge Başlatma=0: Fiş işlemi başlatıldı.", Run(erp, "BELGEBASLAT"));
+                Assert.Equal("TAMAM=Belge İptal=Fiş işlemi iptali başarılı.", Run(erp, "BELGEIPTAL"));
+                Assert.Equal("TAMAM=TAMAM=Fiş işlemi tamamlandı.", Run(erp, "SATISGONDER", NakitSatis("12,50")));
+                Assert.Contains("---- SATIŞ FİŞİ SONU ----", erp.Printout);
             }
         }
 

@@ -131,6 +131,18 @@ namespace EvreTec008.Tests
         }
 
         [Fact]
+        public void Controlled_completion_button_after_a_paid_sale_says_it_is_paid()
+        {
+            File.WriteAllText(MainForm.prjDosyaYollari.dosyaEslestirmeler, ErpTests.Data("okceslestirmeler.dat"));
+            File.WriteAllText(MainForm.prjDosyaYollari.dosyaFatura, ErpTests.NakitSatis("12"));
+            File.WriteAllText(MainForm.prjDosyaYollari.dosyaIslemKodu, "SATISGONDER");
+            Tikla("TimerSatisTick");
+            Assert.Equal("TAMAM=TAMAM=Fiş işlemi tamamlandı.", File.ReadAllText(MainForm.prjDosyaYollari.dosyaEntegreSonucu).Trim());
+            Assert.True(Bekle(() => Alan<bool>("FBaglantiDrm")));
+            Assert.Equal(new[] { "Fiş işlemi ödemesi tamamlandı." }, Tikla("BtnTamamlamaIptalClick"));
+        }
+
+        [Fact]
         public void Programmer_panel_begins_sends_lines_voids_queries_runs_the_test_sale_and_lists_error_codes()
         {
             Tikla("LabelKasiyerIDDoubleClick");
@@ -147,6 +159,7 @@ namespace EvreTec008.Tests
             Assert.StartsWith("4: Cihaz eşleştirmesi mevcut.", Alan<Label>("labelCihazDurumuGizli").Text);
             Tikla("Button6Click");
             Assert.Equal("0 - İşlem başarılı ", Alan<Label>("labelEkranMesaji").Text);
+            Assert.StartsWith("Fiş iptal edilemedi. -4: ", Tikla("BtnTamamlamaIptalClick").Single());
 
             Tikla("Button7Click");
             Assert.True(Bekle(() => { Tikla("Button5Click"); return Alan<Label>("labelSatisDurumuGizli").Text.StartsWith("5: "); }));
