@@ -390,7 +390,10 @@ namespace DalmeZo
                         FFaturaTarihi = Frm.FaturaTarihi.Value;
                     }
                     else
+                    {
+                        SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
                         return false;
+                    }
                 }
                 return true;
             }

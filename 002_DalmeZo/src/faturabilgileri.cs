@@ -91,9 +91,7 @@ namespace DalmeZo {
 
         void BtnFaturaVazgecClick(object sender, EventArgs e)
         {
-            MainForm YardimciKutuphane = new MainForm();
             edtSonuc.Text = "VAZGEC";
-            YardimciKutuphane.SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
             Close();
         }
 

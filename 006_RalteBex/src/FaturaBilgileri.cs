@@ -78,11 +78,7 @@ namespace RalteBex
         void BtnFaturaVazgecClick(object sender, EventArgs e)
         {
 
-            // Message goes to a new MainForm instance, not an open one.
-            MainForm Anaform = new MainForm();
-
             edtSonuc.Text = "VAZGEC";
-            Anaform.SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
 
             Close();
         }

@@ -976,7 +976,10 @@ namespace RalteBex
                     FIrsaliyeDurumu = FaturaBilgiForm.checkIrsaliyeDrm.Checked ? 1 : 0;
                 }
                 else
+                {
+                    SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
                     return false;
+                }
             }
             return true;
         }

@@ -203,6 +203,7 @@ namespace EvreTec
                         result = true;
                         return result;
 					}
+					this.SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
 					result = false;
 					return result;
 				}

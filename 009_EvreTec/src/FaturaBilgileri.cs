@@ -109,9 +109,7 @@ namespace EvreTec
         void BtnFaturaVazgecClick(object sender, EventArgs e)
         {
       
-            MainForm MF = new MainForm();
             this.edtSonuc.Text = "VAZGEC";
-            MF.SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
             this.Close();
             
         }

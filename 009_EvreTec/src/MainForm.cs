@@ -1423,6 +1423,7 @@ namespace EvreTec
                     }
                     else
                     {
+                        SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
                         return false;
                     }
                 }

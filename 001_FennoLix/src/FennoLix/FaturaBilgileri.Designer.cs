@@ -81,10 +81,7 @@ namespace FennoLix
         //********************************************************************************************************
         void BtnFaturaVazgecClick(object sender, EventArgs e)
         {
-            MainForm mn = new MainForm();
-
             edtSonuc.Text = "VAZGEC";
-            mn.SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
             this.Close();
         }
         void FaturaBilgileriShown(object sender, EventArgs e)

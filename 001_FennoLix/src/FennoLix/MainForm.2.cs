@@ -555,7 +555,10 @@ namespace FennoLix
                         return true;
                     }
                     else
+                    {
+                        SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
                         return false;
+                    }
                 }
                 else
                 {

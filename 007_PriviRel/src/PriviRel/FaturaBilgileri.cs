@@ -68,9 +68,7 @@ namespace PriviRel
 		
 		void BtnFaturaVazgecClick(object sender, EventArgs e)
 		{
-			MainForm AnaForm = new MainForm();
 			edtSonuc.Text = "VAZGEC";
-			AnaForm.SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
 			Close();
 		}
 		

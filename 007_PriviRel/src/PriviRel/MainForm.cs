@@ -1556,6 +1556,7 @@ namespace PriviRel
                         this.okcgonderBelgeTipiAlt = faturaBelgeTipi;
                         return true;
                     }
+                    SonucMesajAyarla(true, true, "HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.");
                     return false;
                 }
 
