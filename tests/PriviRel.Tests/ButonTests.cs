@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using Edata.Floppy.DataModel;
 using Xunit;
@@ -73,6 +75,8 @@ namespace ProgramTests
         {
             using (Kasa k = new Kasa(Kasa.Ayarlar, false))
             {
+                // The program's own start turns a "." culture into the comma one the ERP writes its amounts in.
+                Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
                 k.Form.Show();
                 Assert.True(ErpFolder.Until(() => { Application.DoEvents(); return k.Oku("entegrasyonsonuc.dat") != null; }, 20));
                 Assert.Equal("HATA=BAGLANTIYOK=Cihazla bağlantı kurulamadı. 101: Lisans etkinleştirilemedi.", k.Oku("entegrasyonsonuc.dat"));
@@ -105,6 +109,8 @@ namespace ProgramTests
                 Assert.True((bool)k.Cagir("GetOKCDurumu"));
                 k.Cagir("TimerSatisModuTick", null, Bos);
                 Assert.Equal(ENUM_SCREEN.ENUM_SCREEN_SALES, k.Ekran);
+                Assert.Equal("TAMAM=TAMAM=Fiş işlemi tamamlandı.", k.Komut("FATURAFIS_GONDER;0;;", Kasa.Fatura(54, new[] { "1;ELMA;1;54,00" }, new[] { "3;84,00" })));
+                Assert.Matches(@"PARA ÜSTÜ\s+30\.00", Kasa.Printout);
             }
         }
     }

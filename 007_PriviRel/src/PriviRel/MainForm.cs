@@ -564,7 +564,7 @@ namespace PriviRel
                     vEnUSCulture.NumberFormat.CurrencyGroupSeparator = ".";
                     vEnUSCulture.NumberFormat.NumberDecimalSeparator = ",";
                     vEnUSCulture.NumberFormat.NumberGroupSeparator = ".";
-                    System.Windows.Forms.Application.CurrentCulture = vEnUSCulture;
+                    Thread.CurrentThread.CurrentCulture = vEnUSCulture; // Application.CurrentCulture does not reach the thread under Mono
                 }
 
                 // Settings are loaded here so the first timer tick, called right after, can
