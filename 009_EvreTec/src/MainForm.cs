@@ -158,6 +158,7 @@ namespace EvreTec
         private int FTahsilatTuru = 0;
         private Decimal FTahsilatTutari = 0;
         private int FOperatorId = 0;
+        private int FYemekKartiOperatorId = 0;
         private String FisNotu = String.Empty;
         private List<PaymentItem> PaymentList = new List<PaymentItem>();
         private DateTime FTahsilatTarihi = DateTime.Today;
@@ -1885,6 +1886,7 @@ namespace EvreTec
                             break;
                         case 7:
                             FErpOdemeYemekKarti += FOKCOdenecekTutar;
+                            FYemekKartiOperatorId = FOperatorId;
                             break;
                         case 8:
                             FErpOdemeOdemesiz += FOKCOdenecekTutar;
@@ -2016,6 +2018,7 @@ namespace EvreTec
                     if (islemDrm == true && FErpOdemeYemekKarti > 0)
                     {
                         FOKCOdemeKodu = 7;
+                        FOperatorId = FYemekKartiOperatorId;
                         islemDrm = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeYemekKarti);
                     }
                     if (islemDrm == true && FErpOdemeOdemesiz > 0)
@@ -2520,8 +2523,9 @@ namespace EvreTec
 
                             // When an earlier basket is still waiting for its device result, the
                             // user must resolve it before a new request runs. If it is still
-                            // pending afterwards, the request is refused.
-                            if (BasketTamamlanmayiBekliyor())
+                            // pending afterwards, the request is refused. BELGEIPTAL and
+                            // BELGEBASLAT void that basket themselves below.
+                            if (FIslemKodu != "BELGEIPTAL" && FIslemKodu != "BELGEBASLAT" && BasketTamamlanmayiBekliyor())
                             {
                                 var odemeForm = new FBilgiEkrani();
                                 odemeForm.IslemTipi = 1;

@@ -274,7 +274,7 @@ namespace ProgramTests
                 Iste(erp, "SATISGONDER", "fatura.xml", Fatura(Odeme(6, "35,00", "GARANTI", 12)), false);
                 Assert.True(ErpFolder.Until(() => erp.Printout.Contains("TOPLAM 35,00") && !erp.Exists("okcislemkodu.dat"), 20));
 
-                Iste(erp, "BELGEIPTAL", null, null, false);
+                Iste(erp, "KISIMBILGILERIAL", null, null, false);
                 Tikla("Vazgeç");
                 Assert.Equal("HATA=Bilgi Ekranı=Bilgi ekranı işleminde vazgeçtiniz.", Cevap(erp));
 
@@ -286,6 +286,38 @@ namespace ProgramTests
                 // The void's result ends the pending state: the next request runs at once.
                 Thread.Sleep(1000);
                 Assert.Equal("TAMAM=Belge Başlatma=0: Fiş işlemi başlatıldı.", Iste(erp, "BELGEBASLAT"));
+            }
+        }
+
+        /// <summary>BELGEIPTAL and BELGEBASLAT void a basket still waiting for the device, without the unfinished-payment screen.</summary>
+        [Fact]
+        public void Bekleyen_sepeti_BELGEIPTAL_ve_BELGEBASLAT_iptal_eder()
+        {
+            using (var erp = Baslat("{\"cardWaitSeconds\":120}"))
+            {
+                Iste(erp, "SATISGONDER", "fatura.xml", Fatura(Odeme(6, "35,00", "GARANTI", 12)), false);
+                Assert.True(ErpFolder.Until(() => erp.Printout.Contains("TOPLAM 35,00") && !erp.Exists("okcislemkodu.dat"), 20));
+                Assert.Equal("TAMAM=Belge İptal=Fiş işlemi iptali başarılı.", Iste(erp, "BELGEIPTAL"));
+                Assert.Contains("*** BELGE İPTAL EDİLDİ ***", erp.Printout);
+
+                File.Delete(erp.PathOf("okc-printout.txt"));
+                Iste(erp, "SATISGONDER", "fatura.xml", Fatura(Odeme(6, "35,00", "GARANTI", 12)), false);
+                Assert.True(ErpFolder.Until(() => erp.Printout.Contains("TOPLAM 35,00") && !erp.Exists("okcislemkodu.dat"), 20));
+                // The void's own result comes through the callback, before or after the new basket is started.
+                Assert.StartsWith("TAMAM=", Iste(erp, "BELGEBASLAT"));
+                Assert.Contains("*** BELGE İPTAL EDİLDİ ***", erp.Printout);
+            }
+        }
+
+        [Fact]
+        public void Yemek_karti_kendi_satirinin_operatoruyle_gider()
+        {
+            using (var erp = Baslat())
+            {
+                Assert.Equal("TAMAM=TAMAM=Fiş işlemi tamamlandı.",
+                             Iste(erp, "SATISGONDER", "fatura.xml", Fatura(Odeme(8, "5,00", "YEMEK") + Odeme(6, "30,00", "GARANTI", 12))));
+                Assert.Contains("Yemek Kartı (7) 5,00 OPERATÖR 5", erp.Printout);
+                Assert.Contains("Kredi Kartı (3) 30,00 OPERATÖR 1", erp.Printout);
             }
         }
 
