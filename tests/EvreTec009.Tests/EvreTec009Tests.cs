@@ -65,9 +65,7 @@ namespace ProgramTests
             {
                 AErp.Write(ADosya, AMetin);
             }
-            // Written aside and moved in, so the program never reads the code file half written.
-            AErp.Write("okcislemkodu.tmp", AKod + "\r\n");
-            File.Move(AErp.PathOf("okcislemkodu.tmp"), AErp.PathOf("okcislemkodu.dat"));
+            AErp.Write("okcislemkodu.dat", AKod + "\r\n");
             if (!ACevapBekle)
             {
                 return null;
