@@ -133,12 +133,14 @@ namespace EvreTec008.Tests
         [Fact]
         public void Controlled_completion_button_after_a_paid_sale_says_it_is_paid()
         {
+            // The start's first tick, which sets the form up and connects, is what the constructor did: a tick
+            // now takes the command file.
+            typeof(MainForm).GetField("FIlkAcilis", Ozel).SetValue(FForm, false);
             File.WriteAllText(MainForm.prjDosyaYollari.dosyaEslestirmeler, ErpTests.Data("okceslestirmeler.dat"));
             File.WriteAllText(MainForm.prjDosyaYollari.dosyaFatura, ErpTests.NakitSatis("12"));
             File.WriteAllText(MainForm.prjDosyaYollari.dosyaIslemKodu, "SATISGONDER");
             Tikla("TimerSatisTick");
             Assert.Equal("TAMAM=TAMAM=Fiş işlemi tamamlandı.", File.ReadAllText(MainForm.prjDosyaYollari.dosyaEntegreSonucu).Trim());
-            Assert.True(Bekle(() => Alan<bool>("FBaglantiDrm")));
             Assert.Equal(new[] { "Fiş işlemi ödemesi tamamlandı." }, Tikla("BtnTamamlamaIptalClick"));
         }
 
