@@ -69,7 +69,13 @@ namespace FennoLix.Tests
             erp.Write("fatura.xml", xml);
             erp.Write("okcislemkodu.dat", kod + "\r\n");
             if (bekle == null)
+            {
+                // The program answers before it removes the command files, and removes them once more after the
+                // drawer: the next command waits for the files to go and for the tick to end.
                 erp.WaitFor("entegrasyonsonuc.dat", 30);
+                ErpFolder.Until(() => !erp.Exists("okcislemkodu.dat"), 10);
+                System.Threading.Thread.Sleep(1000);
+            }
             else
                 bekle();
             return Cevap(erp);
