@@ -197,13 +197,10 @@ namespace inPosM120
         // Aranan satırdaki string değeri int'e çevir
         private Int32 StrToIntDef( String AValue, Int32 ADefult)
         {
-            // TryParse writes 0 on failure, so unparsable text returns 0, not ADefult. Only
-            // negative numbers fall back to the default.
+            // Unparsable text and negative numbers fall back to the default.
             Int32 AResult = ADefult;
 
-            Int32.TryParse(AValue, out AResult);
-
-            if (AResult < 0)
+            if (!Int32.TryParse(AValue, out AResult) || AResult < 0)
                 AResult = ADefult;
 
             return AResult;

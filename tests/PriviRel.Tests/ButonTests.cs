@@ -52,6 +52,11 @@ namespace ProgramTests
                 k.Kontrol<RadioButton>("radioXRaporu").Checked = true;
                 k.Cagir("BtnRaporAlClick", null, Bos);
                 Assert.Contains("X RAPORU", Kasa.Printout);
+                k.Kontrol<RadioButton>("radioXRaporPluNo").Checked = true;
+                k.Kontrol<NumericUpDown>("numStartNo").Value = 3;
+                k.Kontrol<NumericUpDown>("numFinishNo").Value = 7;
+                k.Cagir("BtnRaporAlClick", null, Bos);
+                Assert.Contains("X PLU RAPORU 3-7", Kasa.Printout);
                 k.Kontrol<RadioButton>("radioZRaporu").Checked = true;
                 k.Cagir("BtnRaporAlClick", null, Bos);
                 Assert.Contains("Z RAPORU", Kasa.Printout);
@@ -65,7 +70,7 @@ namespace ProgramTests
                 k.Komut("BELGE_BASLAT;0;;");
                 k.Kontrol<RadioButton>("radioZRaporu").Checked = true;
                 k.Cagir("BtnRaporAlClick", null, Bos);
-                Assert.Equal(new[] { "Rapor alma İsteği gönderildi.", "Rapor alma İsteği gönderildi.", "Rapor alma İsteği gönderildi.",
+                Assert.Equal(new[] { "Rapor alma İsteği gönderildi.", "Rapor alma İsteği gönderildi.", "Rapor alma İsteği gönderildi.", "Rapor alma İsteği gönderildi.",
                     "Başlangıç Z-Tarihi  Bitiş Z-Tarihiinden küçük olmalıdır.", "Mod değiştirme işlemi yapılamadı. 105: Açık belge var." }, k.Mesajlar);
             }
         }

@@ -288,7 +288,8 @@ namespace FennoLix
                 // succeeded.
                 kontrolProgramIlkAcildi = true;
                 pageIslemler.TabPages[0].Select();
-                comboKasiyerID.SelectedIndex = 0;
+                if (comboKasiyerID.SelectedIndex < 0)
+                    comboKasiyerID.SelectedIndex = 0;
                 lstEkuReports.SelectedIndex = 0;
 
                 timerSatis.Interval = 1000;
