@@ -72,8 +72,9 @@ namespace DalmeZo {
                 // IlkYukleme is true only while this setup runs. The finally block clears it on
                 // both paths.
                 IlkYukleme = true;
-                // A value outside 0 to 100000 makes this assignment throw, and then the combo
-                // reset below is skipped.
+                // Maximum is raised so Value accepts amounts above 100000.
+                if (aOdenecekTutar > nmrOdenecekTutar.Maximum)
+                    nmrOdenecekTutar.Maximum = aOdenecekTutar;
                 nmrOdenecekTutar.Value = aOdenecekTutar;
                 ComboKredi.SelectedIndex = -1;
                 Application.DoEvents();
