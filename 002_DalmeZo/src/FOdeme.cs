@@ -60,6 +60,8 @@ namespace DalmeZo
 				// Suppresses the ValueChanged handlers so setting the fields below does not
 				// overwrite the amounts just passed in.
 				IlkYukleme = true;
+				if (AOdenecekTutar > nmrOdenecekTutar.Maximum)
+					nmrOdenecekTutar.Maximum = AOdenecekTutar;
 				nmrOdenecekTutar.Value = AOdenecekTutar;
 				nmrOdemeKKarti.Value = AOdenmeKKarti;
 				nmrOdemeNakit.Value = AOdenmeNakit;
@@ -69,8 +71,8 @@ namespace DalmeZo
 				nmrOdemeKKarti.Maximum = AOdenecekTutar;
 				nmrOdemeKKarti.Visible = AOdenmeKKarti > 0;
 				btnFisIptal.Enabled = FisIptalDrm;
-				// KrediKodu must be 1 to 7 here, or SelectedIndex throws and the rest of setup is
-				// skipped.
+				// KrediKodu must be 0 to 7 here, or SelectedIndex throws and the catch below sets
+				// the rest of the form up.
 				ComboKredi.SelectedIndex = KrediKodu - 1;
 				labelFisDurumu.Text = "FİŞ İPTAL EDİLEBİLİR";
 				if (!FisIptalDrm) labelFisDurumu.Text = "FİŞ İPTAL EDİLEMEZ";
@@ -89,6 +91,15 @@ namespace DalmeZo
 			} catch ( Exception ) 
 			{
 				IlkYukleme = false;
+				btnFisIptal.Enabled = FisIptalDrm;
+				labelFisDurumu.Text = FisIptalDrm ? "FİŞ İPTAL EDİLEBİLİR" : "FİŞ İPTAL EDİLEMEZ";
+				if (OdemeTipi == 1 || OdemeTipi == 2) nmrOdemeNakit.Enabled = false;
+				if (OdemeTipi == 1 || OdemeTipi == 2) nmrOdemeKKarti.Visible = false;
+				if (OdemeTipi == 1) labelKKarti.Visible = false;
+				labelKKarti.Text = OdemeTipi == 2 ? "Kredi Ödeme Tipi" : "Kredi Kartı Ödemesi";
+				ComboKredi.Visible = OdemeTipi == 2;
+				labelNakit.Text = String.Format("{0} Ödeme", IslemBaslik);
+				labelAciklama.Text = AAciklama;
 			} 
 			finally 
 			{
