@@ -528,7 +528,7 @@ namespace DalmeZo
 											// The PLU code is parsed as an int and then widened,
 											// so a code above Int32.MaxValue falls back to 0.
 											long vPluCode = StrToIntDef(FSatirVerisi.Trim().Split(this.FAyracVirgul)[2], 0);
-											int vWeighable = 1;
+											int vWeighable = StrToIntDef(FSatirVerisi.Trim().Split(this.FAyracVirgul)[3], 0);
 											string vBarcode = FSatirVerisi.Trim().Split(this.FAyracVirgul)[4];
 											string vPluBarcode = FSatirVerisi.Trim().Split(this.FAyracVirgul)[5];
 											int vDepartment = StrToIntDef(FSatirVerisi.Trim().Split(this.FAyracVirgul)[6], 1);

@@ -87,7 +87,7 @@ namespace DalmeZo.Tests
                 kasa.Erp.Write("okcislemkodu.dat", "URUNGONDER\r\n");
                 Assert.True(ErpFolder.Until(() => kasa.Erp.Exists("okcurunindex.dat"), 30));
                 Assert.Equal("1001;ADET\n1002;ADET\n", kasa.Erp.Read("okcurunindex.dat").Replace("\r", ""));
-                Assert.StartsWith("20;1;1001;1;ADET;8690001000011;1;CAY 500 GR;12,50;", kasa.Erp.Read("okcurun.dat"));
+                Assert.StartsWith("20;1;1001;0;ADET;8690001000011;1;CAY 500 GR;12,50;", kasa.Erp.Read("okcurun.dat"));
 
                 Assert.Equal("TAMAM=ISLEMSONU=Satış işlemi tamamlandı", kasa.Is("SATISGONDER", "fatura.xml"));
                 Assert.Contains("CAY 500 GR           2 x 12,50  %1  25,00", kasa.Erp.Printout);
