@@ -109,7 +109,7 @@ namespace DalmeZo
                     // The receipt limit is capped at 9900 when it is larger, whatever the file
                     // says; a value of zero or less passes through and turns off the limit check
                     // in FaturaFisBilgiAyarla.
-                    FFisLimiti = MaxDecimal(FFisLimiti, 9900);
+                    if (FFisLimiti > 9900) FFisLimiti = 9900;
                     // A missing, zero or negative cashier id falls back to cashier 9.
                     // KasiyerGirisi does not store id 9 as the signed-in cashier.
                     if (FAktifKasiyerID <= 0) FAktifKasiyerID = 9;

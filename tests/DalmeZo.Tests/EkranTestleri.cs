@@ -70,6 +70,18 @@ namespace DalmeZo.Tests
         }
 
         [Fact]
+        public void Ayardaki_dusuk_fis_limiti_asilinca_fatura_ekrani_acilir()
+        {
+            using (var ekran = new Ekran("FISLIMITI;5000\r\n"))
+            {
+                ekran.Cevap = f => FaturaBilgisiGir(f, null);
+                Veri.Kopyala(ekran.Dir, "fatura.xml", "<NOEND_YZK_TOPLAM_FIS>54,50<", "<NOEND_YZK_TOPLAM_FIS>6000<");
+                Assert.Equal("HATA=Fatura Bilgisi=Fatura kesim işleminden vazgeçtiniz.", ekran.Is("SATISGONDER"));
+                Assert.Single(ekran.Dialoglar);
+            }
+        }
+
+        [Fact]
         public void Cihazda_kalan_belge_satistan_once_iptal_edilir_veya_tamamlanir()
         {
             using (var ekran = new Ekran())
