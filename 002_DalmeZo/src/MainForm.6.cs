@@ -164,6 +164,7 @@ namespace DalmeZo
                     {
                         num++;
                         str = string.Format("{0};{1};{2};{3}", new object[] { num.ToString(), StrToIntDef(response.GetNextParam(), 0).ToString(), StrToIntDef(response.GetNextParam(), 0).ToString(), StrToDecimalDef(response.GetNextParam(), new decimal(0)).ToString() });
+                        MStrFisOdemeBilgisi.Add(str);
                     }
                 }
                 return true;
