@@ -72,7 +72,7 @@ namespace DalmeZo
                     FHataKodu = -1;
 
                     if (nmrIadeTutari.Value > 0)
-                        response = new CPResponse(Printer.RefundEFTPayment(int.Parse(editAcquierIdIade.Text)));
+                        response = new CPResponse(Printer.RefundEFTPayment(int.Parse(editAcquierIdIade.Text), nmrIadeTutari.Value));
                     else
                         response = new CPResponse(Printer.RefundEFTPayment(int.Parse(editAcquierIdIade.Text)));
 

@@ -49,6 +49,7 @@ namespace Hugin.POS.CompactPrinter.FP300
         string VoidPayment(int AIndex);
         string VoidEFTPayment(int AAcquirerId, int ABatchNo, int AStan);
         string RefundEFTPayment(int AAcquirerId);
+        string RefundEFTPayment(int AAcquirerId, decimal AAmount);
         string CloseReceipt(bool ASlipUsed);
         string VoidReceipt();
         string GetSalesInfo();
@@ -699,6 +700,17 @@ namespace Hugin.POS.CompactPrinter.FP300
                 return Answer(EPARAM);
             FStan++;
             Print(string.Format("EFT İADE  EFT-POS {0}  Stan: {1}", AAcquirerId, FStan));
+            return Answer(OK);
+        }
+
+        public string RefundEFTPayment(int AAcquirerId, decimal AAmount)
+        {
+            if (FDoc != null)
+                return Answer(ESTATE);
+            if (AAcquirerId != 1 || AAmount <= 0)
+                return Answer(EPARAM);
+            FStan++;
+            Print(string.Format("EFT İADE  EFT-POS {0}  Stan: {1}  Tutar: {2}", AAcquirerId, FStan, Money(AAmount)));
             return Answer(OK);
         }
 

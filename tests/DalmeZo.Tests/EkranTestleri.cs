@@ -192,6 +192,10 @@ namespace DalmeZo.Tests
                 Assert.Contains("ÖDEME İPTAL          -3,00", ekran.Baskisi);
                 ekran.Tikla("btnBelgeIptal");
                 Assert.Contains("*** BELGE İPTAL ***  No: 3", ekran.Baskisi);
+                // A refund amount above zero goes to the device: a part of the payment is refunded.
+                ekran.Kontrol<NumericUpDown>("nmrIadeTutari").Value = 12.5m;
+                ekran.Tikla("btnEFTPosIade");
+                Assert.Matches("EFT İADE  EFT-POS 1  Stan: \\d+  Tutar: 12,50", ekran.Baskisi);
 
                 string[] raporlar = { "radioXRaporu", "radioXPluNo", "radioSistemBilgisi", "radioFisToplami", "radioGunSonu", "radioEkuDetay", "radioZRaporu", "radioZCopy", "radioEkuTekBelge", "radioZMaliTarih", "radioZMaliZNo" };
                 foreach (string radio in raporlar)
