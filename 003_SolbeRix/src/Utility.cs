@@ -385,14 +385,12 @@ public class Utility
     #region " ----------------- DEGER CONVERT ISLEMLERI --------------------- "
 
     /// <summary>
-    /// TryParse sets the out value to 0 on failure, so the initial default is lost; a failed parse
-    /// returns 0 here, because only negatives are replaced by the default.
+    /// A failed parse and negative values return the default; a parsed zero is returned as is.
     /// </summary>
     public static int StrToIntDef(string aValue, int aDefult)
     {
         int tDeger = aDefult;
-        int.TryParse(aValue, out tDeger);
-        if (tDeger < 0)
+        if (!int.TryParse(aValue, out tDeger) || tDeger < 0)
             tDeger = aDefult;
         return tDeger;
     }
