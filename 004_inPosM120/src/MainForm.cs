@@ -1343,16 +1343,23 @@ namespace inPosM120
             if (ERt == InposExtError.InposExtErrSuccess)
             {
                 // After login, if the last Z is less than 24 hours older than device time, this
-                // waits for state 1. It polls every 300 ms with no upper bound. If a Z is due or
+                // waits for state 1. It polls every 300 ms, at most 50 times, then fails. If a Z is due or
                 // no Z date is known, it returns at once, and SatisIslemleri then handles the Z
                 // report.
                 if (this.FZRaporTarihiINT > 0 && (this.FZRaporTarihiDATE.AddHours(24) > this.FCihazTarihiDATE))
                 {
+                    Int32 AKayac = 0;
                     while (true)
                     {
                         YazarkasaDurumu(300);
                         if (this.FYKasaDrm == 1)
                             break;
+                        AKayac++;
+                        if (AKayac == 50)
+                        {
+                            HataMesajiIsle(true, "HATA=Kasiyer=Cihaz satış girişi konumuna geçmedi.");
+                            return false;
+                        }
                     }
                     KisaAciklamaMesajiEkle("Kasiyer hesabına girildi.");
                     return true;
@@ -1542,9 +1549,9 @@ namespace inPosM120
                     HataMesajiIsle(true, String.Format("HATA=HATA_SOR;{0}={1}", this.FHataKodu.ToString(), this.FHataKoduSTR));
                 }
 
-                // Returns true even when the device rejects the payment. The rejection is only
+                // Returns false when the device rejects the payment. The rejection is also
                 // written to the result file.
-                return true;                    
+                return false;                    
             }
             catch (Exception E)
             {
