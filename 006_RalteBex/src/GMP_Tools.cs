@@ -49,7 +49,7 @@ namespace RalteBex
                 else if (c == 'ç') send[pos] = 0xE7;
                 else if (c == 'ı') send[pos] = 0xFD;
                 else if (c == '€') send[pos] = 0x80;
-                else send[pos] = Convert.ToByte(c);
+                else send[pos] = c > 0xFF ? (byte)'?' : Convert.ToByte(c);
                 pos++;
             }
             send[pos] = 0;
