@@ -207,7 +207,8 @@ namespace RalteBex
 					tmp2 = tmp2.Replace('.', ',');
 					tmp2 = tmp2.Replace("TL", "");
 					tmp2 = tmp2.Replace(" ", "");
-					this.FOdemeflags = tmp.StrToUInt16Def(this.m_listPayment.SelectedItems[0].SubItems[3].Text, 0);
+					int flagsHex;
+					this.FOdemeflags = int.TryParse(this.m_listPayment.SelectedItems[0].SubItems[3].Text, System.Globalization.NumberStyles.HexNumber, null, out flagsHex) ? flagsHex : 0;
 					// A payment is accepted only if it is not flagged 4 and its amount is above
 					// zero. Text that fails to parse defaults to 0 and is rejected.
 					if (this.FOdemeflags != 4 && tmp.StrToDecimalDef(tmp2, 0m) > 0) {
