@@ -1894,6 +1894,7 @@ namespace PriviRel
                         }
                         hareketEklenenUrunSayisi = 0;
                         soldBatchItemSale.Clear();
+                        soldBatchItemSale.Clear();
                     }
                 }
 
@@ -3115,8 +3116,10 @@ namespace PriviRel
                     vSonuc = m_xFloppy.bXReport(out xDailyRaporResponseData, out retZReportNumberStart, out retZReportNumberFinish);
                 else if (radioZRaporPluNo.Checked)
                 {
-                    // PLU reports send the local start and finish values, both 1, not the numeric
-                    // boxes. The print flag goes in as 0 or 1.
+                    // PLU reports send the start and finish values from the numeric boxes. The
+                    // print flag goes in as 0 or 1.
+                    startZReportNumber = (int)this.numStartNo.Value;
+                    finishZReportNumber = (int)this.numFinishNo.Value;
                     vSonuc = m_xFloppy.bZPluReport(startZReportNumber, finishZReportNumber, Convert.ToInt32(this.checkRaporYazdir.Checked), out retZReportNumberStart, out retZReportNumberFinish, out retEJCopyNumber, out xPluEntriesReportResponseData);
                 }
                 else if (radioZRaporTarih.Checked)
@@ -3127,6 +3130,8 @@ namespace PriviRel
                 }
                 else if (radioXRaporPluNo.Checked)
                 {
+                    startZReportNumber = (int)this.numStartNo.Value;
+                    finishZReportNumber = (int)this.numFinishNo.Value;
                     vSonuc = m_xFloppy.bXPluReport(startZReportNumber, finishZReportNumber, Convert.ToInt32(this.checkRaporYazdir.Checked), out retZReportNumberStart, out retZReportNumberFinish, out retEJCopyNumber, out xPluEntriesReportResponseData);
                 }
 
