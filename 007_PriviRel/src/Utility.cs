@@ -284,8 +284,8 @@ public class Utility
         int vSonuc = aDefault;
         if (string.IsNullOrEmpty(aValue))
             vSonuc = aDefault;
-        else
-            int.TryParse(aValue, out vSonuc);
+        else if (!int.TryParse(aValue, out vSonuc))
+            vSonuc = aDefault;
 
         return vSonuc;
     }
@@ -294,8 +294,8 @@ public class Utility
         long vSonuc = aDefault;
         if (string.IsNullOrEmpty(aValue))
             vSonuc = aDefault;
-        else
-            long.TryParse(aValue, out vSonuc);
+        else if (!long.TryParse(aValue, out vSonuc))
+            vSonuc = aDefault;
 
         return vSonuc;
     }
@@ -317,8 +317,8 @@ public class Utility
         decimal vSonuc = aDefault;
         if (string.IsNullOrEmpty(aValue))
             vSonuc = aDefault;
-        else
-            decimal.TryParse(aValue, out vSonuc);
+        else if (!decimal.TryParse(aValue, out vSonuc))
+            vSonuc = aDefault;
 
         return vSonuc;
     }
@@ -327,8 +327,8 @@ public class Utility
         double vSonuc = aDefault;
         if (string.IsNullOrEmpty(aValue))
             vSonuc = aDefault;
-        else
-            double.TryParse(aValue, out vSonuc);
+        else if (!double.TryParse(aValue, out vSonuc))
+            vSonuc = aDefault;
 
         return vSonuc;
     }
