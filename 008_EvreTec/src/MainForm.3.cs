@@ -559,9 +559,9 @@ namespace EvreTec
 								return result;
 							}
 
-							// Every 60 basket items the batch is printed and the basket destroyed.
-							// The counter resets to 0 first, so the next item starts a new batch;
-							// the final partial batch is printed after the loop.
+							// Every 60 basket items the batch is printed and the basket destroyed
+							// and created again. The counter resets to 0 first, so the next item
+							// starts a new batch; the final partial batch is printed after the loop.
 							if (this.FUrunPaketSiraNo == 60)
 							{
 								this.FUrunPaketSiraNo = 0;
@@ -577,6 +577,7 @@ namespace EvreTec
 									return result;
 								}
                                 nResult = MainForm.controller.destroyBasket(this.FOKCSatisReceiptID);
+                                nResult = MainForm.controller.createBasket(this.FOKCSatisReceiptID);
 
 							}
 						}
