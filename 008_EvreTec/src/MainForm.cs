@@ -407,7 +407,9 @@ namespace EvreTec
         void MainFormFormClosing(object sender, FormClosingEventArgs e)
         {
             // The window's close box never exits the program; it only hides the window to the
-            // tray. Exit goes through UygulamaKapat.
+            // tray. Exit goes through UygulamaKapat, or Windows shutdown and logoff.
+            if (e.CloseReason == CloseReason.WindowsShutDown)
+                return;
             e.Cancel = true;
             UygulamaGizleGoster(2);
         }
@@ -846,8 +848,8 @@ namespace EvreTec
             if (!FSatisIslemVar && !FGenelIslemVar)
             {
                 Dispose();
-                // Environment.Exit ends the process directly; this is the only way out because
-                // FormClosing always cancels.
+                // Environment.Exit ends the process directly; this is the user's way out because
+                // FormClosing cancels user closes.
                 Environment.Exit(1);
             }
             else
