@@ -35,10 +35,11 @@ namespace EvreTec
                 // Sale codes 4, 5 and 6 offer no receipt cancel.
                 btnFisIptalEt.Visible = ((AOKCSatisKodu != 4) && (AOKCSatisKodu != 5) && (AOKCSatisKodu != 6));
                 
-                // Value throws above Maximum 100000, so formOdemeTutari stays unchanged and the
-                // catch below hides the error.
-                nmrOdenecekTutar.Value = AOdenecekTutar;
+                // The amount is stored first; Maximum is raised so Value accepts amounts above 100000.
                 this.formOdemeTutari = AOdenecekTutar;
+                if (AOdenecekTutar > nmrOdenecekTutar.Maximum)
+                    nmrOdenecekTutar.Maximum = AOdenecekTutar;
+                nmrOdenecekTutar.Value = AOdenecekTutar;
 
                 Application.DoEvents();
             }
