@@ -815,8 +815,10 @@ namespace DalmeZo
 
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
     {
-      // Closing the window only hides it to the tray. The application exits through UygulamaKapat
-      // alone.
+      // Closing the window only hides it to the tray. The application exits through UygulamaKapat,
+      // or Windows shutdown and logoff.
+      if (e.CloseReason == CloseReason.WindowsShutDown)
+        return;
       e.Cancel = true;
       UygulamaGizleGoster(2);
     }

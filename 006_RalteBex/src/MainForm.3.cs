@@ -359,10 +359,12 @@ namespace RalteBex
 
         /// <summary>
         /// Closing the window never ends the program; it only hides the form to the tray. The real
-        /// exit path is UygulamaKapat.
+        /// exit paths are UygulamaKapat and Windows shutdown or logoff.
         /// </summary>
         void MainFormFormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.WindowsShutDown)
+                return;
             e.Cancel = true;
             UygulamaGizleGoster(2);
         }

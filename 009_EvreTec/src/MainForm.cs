@@ -465,11 +465,13 @@ namespace EvreTec
             this.UygulamaGizleGoster(1);
         }
         /// <summary>
-        /// Closing the window only hides it to the tray. UygulamaKapat is the only path that ends
-        /// the process.
+        /// Closing the window only hides it to the tray. UygulamaKapat, or Windows shutdown and
+        /// logoff, end the process.
         /// </summary>
         void MainFormFormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.WindowsShutDown)
+                return;
             e.Cancel = true;
             this.UygulamaGizleGoster(2);
         }

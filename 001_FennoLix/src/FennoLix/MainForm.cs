@@ -309,7 +309,9 @@ namespace FennoLix
         void MainFormFormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing the window never ends the program; it hides to the tray. Only UygulamaKapat,
-            // through Environment.Exit, stops the process.
+            // through Environment.Exit, or Windows shutdown and logoff stop the process.
+            if (e.CloseReason == CloseReason.WindowsShutDown)
+                return;
             e.Cancel = true;
             UygulamaGizleGoster(2);
         }

@@ -381,8 +381,10 @@ namespace SolbeRix
 
         void MainFormFormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Closing the window is always cancelled and the form only hides to the tray.
-            // UygulamaKapat is the only path that ends the process.
+            // Closing the window is cancelled and the form only hides to the tray. UygulamaKapat,
+            // or Windows shutdown and logoff, end the process.
+            if (e.CloseReason == CloseReason.WindowsShutDown)
+                return;
             e.Cancel = true;
             UygulamaGizleGoster(2);
         }

@@ -504,7 +504,9 @@ namespace PriviRel
         void MainFormFormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing the window only hides it to the tray. The process ends through
-            // UygulamaKapat.
+            // UygulamaKapat, or Windows shutdown and logoff.
+            if (e.CloseReason == CloseReason.WindowsShutDown)
+                return;
             e.Cancel = true;
             UygulamaGizleGoster(2);
         }
