@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace DalmeZo.Properties
 {
-    // The project's Properties namespace, which MainForm.7.cs imports.
+    // The project's Properties namespace, which MainForm.Sale.cs imports.
     internal static class Resources
     {
     }

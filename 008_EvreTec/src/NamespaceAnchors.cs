@@ -1,4 +1,4 @@
-// Namespaces that MainForm.3.cs and MainForm.6.cs import and that hold no type of their own: one internal type each,
+// Namespaces that MainForm.InvoiceItems.cs and MainForm.Buttons.cs import and that hold no type of their own: one internal type each,
 // so that their using lines resolve.
 namespace EvreTec.Properties
 {
