@@ -38,7 +38,7 @@ namespace FennoLix
 			this.tabTanimlar = new System.Windows.Forms.TabPage();
 			this.txtBelgeTanim = new System.Windows.Forms.TextBox();
 			this.panel1 = new System.Windows.Forms.Panel();
-			this.btnTanimTemzile = new System.Windows.Forms.Button();
+			this.btnTanimTemizle = new System.Windows.Forms.Button();
 			this.btnProgramOku = new System.Windows.Forms.Button();
 			this.tabGenelRapor = new System.Windows.Forms.TabPage();
 			this.btnAcikBelgeIptal = new System.Windows.Forms.Button();
@@ -346,7 +346,7 @@ namespace FennoLix
 			// 
 			// panel1
 			// 
-			this.panel1.Controls.Add(this.btnTanimTemzile);
+			this.panel1.Controls.Add(this.btnTanimTemizle);
 			this.panel1.Controls.Add(this.btnProgramOku);
 			this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panel1.Location = new System.Drawing.Point(3, 3);
@@ -354,16 +354,16 @@ namespace FennoLix
 			this.panel1.Size = new System.Drawing.Size(345, 34);
 			this.panel1.TabIndex = 8;
 			// 
-			// btnTanimTemzile
+			// btnTanimTemizle
 			// 
-			this.btnTanimTemzile.Dock = System.Windows.Forms.DockStyle.Right;
-			this.btnTanimTemzile.Location = new System.Drawing.Point(253, 0);
-			this.btnTanimTemzile.Name = "btnTanimTemzile";
-			this.btnTanimTemzile.Size = new System.Drawing.Size(92, 34);
-			this.btnTanimTemzile.TabIndex = 9;
-			this.btnTanimTemzile.Text = "Temizle";
-			this.btnTanimTemzile.UseVisualStyleBackColor = true;
-			this.btnTanimTemzile.Click += new System.EventHandler(this.btnTanimTemzile_Click);
+			this.btnTanimTemizle.Dock = System.Windows.Forms.DockStyle.Right;
+			this.btnTanimTemizle.Location = new System.Drawing.Point(253, 0);
+			this.btnTanimTemizle.Name = "btnTanimTemizle";
+			this.btnTanimTemizle.Size = new System.Drawing.Size(92, 34);
+			this.btnTanimTemizle.TabIndex = 9;
+			this.btnTanimTemizle.Text = "Temizle";
+			this.btnTanimTemizle.UseVisualStyleBackColor = true;
+			this.btnTanimTemizle.Click += new System.EventHandler(this.btnTanimTemizle_Click);
 			// 
 			// btnProgramOku
 			// 

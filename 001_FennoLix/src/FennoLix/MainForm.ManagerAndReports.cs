@@ -60,7 +60,7 @@ namespace FennoLix
 
 		}
 
-		private void btnTanimTemzile_Click(object sender, EventArgs e)
+		private void btnTanimTemizle_Click(object sender, EventArgs e)
 		{
 			txtBelgeTanim.Text = string.Empty;
 		}

@@ -31,7 +31,7 @@ namespace FennoLix
 
         private char FAyracVirgul = ';';
         private char FAyracEsit = '=';
-        private string FUygulamaGetName = string.Empty;
+        private string FUygulamaVersiyonu = string.Empty;
         private string genelBaglantiBaslik = string.Empty;
         private string Gmp3BelgeId = new Guid().ToString().ToUpper();
         XmlDocument XMLERPFatura = new XmlDocument();
@@ -167,7 +167,7 @@ namespace FennoLix
         private ToolStripStatusLabel StatusLabel2;
         private TabPage tabTanimlar;
         private Panel panel1;
-        private Button btnTanimTemzile;
+        private Button btnTanimTemizle;
         private Button btnProgramOku;
         private GroupBox grpYonetici;
         private TextBox txtBilgiYonetici;
@@ -226,9 +226,9 @@ namespace FennoLix
         /// </summary>
         void MainForm_Load(object sender, EventArgs e)
         {
-            FUygulamaGetName = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            FUygulamaVersiyonu = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
-            this.Text = string.Format("{0} (s{1})", "SELNETEC IxleDex ÖKC Servis", FUygulamaGetName);
+            this.Text = string.Format("{0} (s{1})", "SELNETEC IxleDex ÖKC Servis", FUygulamaVersiyonu);
 
             //
             this.Width = 375;
@@ -792,7 +792,7 @@ namespace FennoLix
                     if (FServiceUrl == "")
                         FServiceUrl = @"http://localhost/EnpGmp/";
 
-                    this.Text = string.Format("{0} (s{1})", ayarServisBaslik, FUygulamaGetName);
+                    this.Text = string.Format("{0} (s{1})", ayarServisBaslik, FUygulamaVersiyonu);
 
                     // Passwords are stored encrypted in the file and decrypted only when present;
                     // otherwise the default "1234" stays.
