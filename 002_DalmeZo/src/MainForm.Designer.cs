@@ -37,7 +37,7 @@ namespace DalmeZo
             this.tabPageLog = new System.Windows.Forms.TabPage();
             this.textboxLog = new System.Windows.Forms.RichTextBox();
             this.tabPageDiger = new System.Windows.Forms.TabPage();
-            this.btnHataDrmTemzile = new System.Windows.Forms.Button();
+            this.btnHataDrmTemizle = new System.Windows.Forms.Button();
             this.BtnTamamlamaIptal = new System.Windows.Forms.Button();
             this.btnCekmeceAc = new System.Windows.Forms.Button();
             this.groupEFTPosIade = new System.Windows.Forms.GroupBox();
@@ -348,7 +348,7 @@ namespace DalmeZo
             // 
             // tabPageDiger
             // 
-            this.tabPageDiger.Controls.Add(this.btnHataDrmTemzile);
+            this.tabPageDiger.Controls.Add(this.btnHataDrmTemizle);
             this.tabPageDiger.Controls.Add(this.BtnTamamlamaIptal);
             this.tabPageDiger.Controls.Add(this.btnCekmeceAc);
             this.tabPageDiger.Controls.Add(this.groupEFTPosIade);
@@ -366,17 +366,17 @@ namespace DalmeZo
             this.tabPageDiger.Text = "Diğer İşlemler";
             this.tabPageDiger.UseVisualStyleBackColor = true;
             // 
-            // btnHataDrmTemzile
+            // btnHataDrmTemizle
             // 
-            this.btnHataDrmTemzile.Font = new System.Drawing.Font("Segoe UI", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.btnHataDrmTemzile.ForeColor = System.Drawing.Color.OrangeRed;
-            this.btnHataDrmTemzile.Location = new System.Drawing.Point(144, 344);
-            this.btnHataDrmTemzile.Name = "btnHataDrmTemzile";
-            this.btnHataDrmTemzile.Size = new System.Drawing.Size(300, 30);
-            this.btnHataDrmTemzile.TabIndex = 125;
-            this.btnHataDrmTemzile.Text = "Hata Durumu Temizle";
-            this.btnHataDrmTemzile.UseVisualStyleBackColor = true;
-            this.btnHataDrmTemzile.Click += new System.EventHandler(this.BtnHataDrmTemzileClick);
+            this.btnHataDrmTemizle.Font = new System.Drawing.Font("Segoe UI", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.btnHataDrmTemizle.ForeColor = System.Drawing.Color.OrangeRed;
+            this.btnHataDrmTemizle.Location = new System.Drawing.Point(144, 344);
+            this.btnHataDrmTemizle.Name = "btnHataDrmTemizle";
+            this.btnHataDrmTemizle.Size = new System.Drawing.Size(300, 30);
+            this.btnHataDrmTemizle.TabIndex = 125;
+            this.btnHataDrmTemizle.Text = "Hata Durumu Temizle";
+            this.btnHataDrmTemizle.UseVisualStyleBackColor = true;
+            this.btnHataDrmTemizle.Click += new System.EventHandler(this.BtnHataDrmTemizleClick);
             // 
             // BtnTamamlamaIptal
             // 

@@ -503,7 +503,7 @@ namespace DalmeZo
 							return false;
 						} else {
 							vLoginSuccessful = true;
-							FKisamaMesaj = "";
+							FKisaMesaj = "";
 							int vCounterTemp = 0;
 							TStringList vStrTemp = new TStringList();
 							vStrTemp.LoadFromFile(prjDosyaYollari.dosyaTempUrunler);
@@ -539,7 +539,7 @@ namespace DalmeZo
 											string vSubCode = FSatirVerisi.Trim().Split(this.FAyracVirgul)[11];
 											int vStockQuantity = StrToIntDef(FSatirVerisi.Trim().Split(this.FAyracVirgul)[12], 0);
 											int vSubCategory =0;
-											FKisamaMesaj = string.Format("{0}: {1}({2})",vPluCode.ToString(),vName,vMainCode);
+											FKisaMesaj = string.Format("{0}: {1}({2})",vPluCode.ToString(),vName,vMainCode);
 												// The PLU code and vSubCategory are not sent. The
 												// device's reply supplies the name, department,
 												// price, weighable flag, barcode and subcategory
@@ -634,7 +634,7 @@ namespace DalmeZo
 				{
 					MStrUrunIndex.SaveToFile(prjDosyaYollari.dosyaUrunIndex);
 				}
-				KisaMesajAyarla(true, string.Format("Ürün gönderimi sırasında bir hata oluştu.{0}, {1}", this.FKisamaMesaj, ex.Message));
+				KisaMesajAyarla(true, string.Format("Ürün gönderimi sırasında bir hata oluştu.{0}, {1}", this.FKisaMesaj, ex.Message));
 				result = false;
 			}
 			return result;

@@ -389,7 +389,7 @@ namespace DalmeZo
                     {
                         SonucveCihazDurumuAyarla(response.ErrorCode, response.StatusCode);
                         str = string.Format("{0}-{1}({2})", FjsonBLStokKodu.ToString(), FjsonUrunAdi, FjsonUrunBirimi);
-                        FKisamaMesaj = string.Format("Ürün Eklendi : {0}", str);
+                        FKisaMesaj = string.Format("Ürün Eklendi : {0}", str);
                         if (FHataKodu != 0)
                         {
                             SonucMesajAyarla(true, true, string.Format("HATA=HAREKET=Satışa hareket kaydı eklenemedi. {0} (Kodu: {1}-{2})", str, FHataKodu.ToString(), FHataKoduSTR));
@@ -453,7 +453,7 @@ namespace DalmeZo
             }
         }
 
-        public bool IndirimEkle(decimal aIndTutarii)
+        public bool IndirimEkle(decimal aIndTutari)
         {
             decimal num = new decimal(0);
             try
@@ -462,7 +462,7 @@ namespace DalmeZo
 
                 // Adjustment type 2 is sent with the amount as given, and its reply gives the new
                 // running total.
-                response = new CPResponse(Printer.PrintAdjustment(2, aIndTutarii, 0, ""));
+                response = new CPResponse(Printer.PrintAdjustment(2, aIndTutari, 0, ""));
                 SonucveCihazDurumuAyarla(response.ErrorCode, response.StatusCode);
                 if (response.ErrorCode == 0)
                 {

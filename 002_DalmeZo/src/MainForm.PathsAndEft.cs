@@ -234,7 +234,7 @@ namespace DalmeZo
                 MessageBox.Show("Cihaz meşgul veya bağlantı yok! Daha sonra yeniden deneyiniz.");
         }
 
-        private void BtnHataDrmTemzileClick(object sender, EventArgs e)
+        private void BtnHataDrmTemizleClick(object sender, EventArgs e)
         {
             HataKaydiTemizle(true);
         }

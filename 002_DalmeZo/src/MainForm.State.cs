@@ -114,7 +114,7 @@ namespace DalmeZo
     String FIslemKoduSTR = "";
     String FAnaKlasor = "";
     String FIslemKodu = "";
-    String FKisamaMesaj = "";
+    String FKisaMesaj = "";
 
     String FSatirKodu = "";
     String FSatirVerisi = "";

@@ -257,8 +257,8 @@ namespace DalmeZo
         void BtnKasiyerGirisiClick(object sender, EventArgs e)
         {
             CPResponse cpResponse;
-            int CasierNo;
-            String CasierPassword;
+            int CashierNo;
+            String CashierPassword;
 
             if (!FIslemVar && FBaglantiDrm)
             {
@@ -266,17 +266,17 @@ namespace DalmeZo
                 {
                     // Only the first character of the combo text is taken as the cashier number.
                     // If it is not a number, the default is 6. For example, "3 - Cashier" gives 3.
-                    CasierNo = StrToIntDef(comboKasiyerID.Text.Substring(0, 1), 6);
-                    CasierPassword = editKasiyerSifresi.Text;
-                    cpResponse = new CPResponse(Printer.SignInCashier(CasierNo, CasierPassword));
+                    CashierNo = StrToIntDef(comboKasiyerID.Text.Substring(0, 1), 6);
+                    CashierPassword = editKasiyerSifresi.Text;
+                    cpResponse = new CPResponse(Printer.SignInCashier(CashierNo, CashierPassword));
                     SonucveCihazDurumuAyarla(cpResponse.ErrorCode, cpResponse.StatusCode);
 
                     if (FHataKodu == (int)Hatalar.htYok)
                     {
                         // The cashier number and password are kept only after the device reports
                         // no error.
-                        FKasiyerID = CasierNo;
-                        FKasiyerSifre = CasierPassword;
+                        FKasiyerID = CashierNo;
+                        FKasiyerSifre = CashierPassword;
                         MessageBox.Show("Kasiyer giriş işlemi başarılı.");
                     }
                     else

@@ -163,6 +163,6 @@ namespace DalmeZo
         private System.Windows.Forms.RadioButton radioZCopy;
         private System.Windows.Forms.RadioButton radioEkuTekBelge;
         private System.Windows.Forms.RadioButton radioEkuDetay;
-        private System.Windows.Forms.Button btnHataDrmTemzile;
+        private System.Windows.Forms.Button btnHataDrmTemizle;
     }
 }

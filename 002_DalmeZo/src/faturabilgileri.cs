@@ -10,7 +10,7 @@ namespace DalmeZo {
     {
         #region Fields
 
-        private string newKontolMsj = "";
+        private string newKontrolMsj = "";
         private int newComboFTipIndex = 0;
         #endregion
 
@@ -33,19 +33,19 @@ namespace DalmeZo {
 
         /// <summary>
         /// Checks run in order: type, then ID, then series. Each runs only if the earlier ones
-        /// passed, so newKontolMsj holds just the first failure.
+        /// passed, so newKontrolMsj holds just the first failure.
         /// </summary>
         private bool FaturaVeriKontrolleri()
         {
             bool Sonuc = true;
             // -1 stands for no type. Only index 0, the first item, requires a series number.
             newComboFTipIndex = -1;
-            newKontolMsj = "";
+            newKontrolMsj = "";
             //Combo Fatura Tipi seçildi mi.
             if (comboFaturaTipi.Text.Trim() != "") newComboFTipIndex = comboFaturaTipi.Items.IndexOf(comboFaturaTipi.Text);
             else
             {
-                newKontolMsj = "Fatura tipi alanı boş geçilemez.";
+                newKontrolMsj = "Fatura tipi alanı boş geçilemez.";
                 Sonuc = false;
             }
             //T.C. kimlik yada vergi no kontrolü
@@ -54,7 +54,7 @@ namespace DalmeZo {
                 // Only the length is checked here, not whether the characters are digits.
                 if (edtTCVergiNo.Text.Length != 11 && edtTCVergiNo.Text.Length != 10)
                 {
-                    newKontolMsj = "T.C. kimlik no veya vergi no alanı '10' veya '11' karekter olmak zorundadır.";
+                    newKontrolMsj = "T.C. kimlik no veya vergi no alanı '10' veya '11' karekter olmak zorundadır.";
                     Sonuc = false;
                 }
             }
@@ -62,7 +62,7 @@ namespace DalmeZo {
             //Manuel Fatura girişi için Fatura Numarası kontrolü
             if (Sonuc && newComboFTipIndex == 0 && edtFaturaSerisi.Text.Length == 0)
             {
-                newKontolMsj = "Fatura serisi/nosu alanı boş geçilemez.";
+                newKontrolMsj = "Fatura serisi/nosu alanı boş geçilemez.";
                 Sonuc = false;
             }
             //Manuel Fatura girişi için Fatura Numarası kontrolü
@@ -70,11 +70,11 @@ namespace DalmeZo {
             {
                 if (edtFaturaSerisi.Text.Length < 1 || edtFaturaSerisi.Text.Length > 11)
                 {
-                    newKontolMsj = "Fatura serisi/nosu enfazla '11' karekter olabilir.";
+                    newKontrolMsj = "Fatura serisi/nosu enfazla '11' karekter olabilir.";
                     Sonuc = false;
                 }
             }
-            newKontolMsj = newKontolMsj.Trim();
+            newKontrolMsj = newKontrolMsj.Trim();
             return Sonuc;
         }
         void BtnFaturaTamamClick(object sender, EventArgs e)

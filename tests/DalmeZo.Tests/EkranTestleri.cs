@@ -136,7 +136,7 @@ namespace DalmeZo.Tests
                 ICompactPrinter okc = ekran.Form.Printer;
                 Func<string> son = () => ekran.Mesajlar.LastOrDefault();
 
-                ekran.Tikla("btnHataDrmTemzile");
+                ekran.Tikla("btnHataDrmTemizle");
                 Assert.Equal("Hata durum temizleme işlemi yapıldı.", son());
                 ekran.Tikla("btnCekmeceAc");
                 Assert.Equal("Çekmece açma isteği başarılı.", son());
