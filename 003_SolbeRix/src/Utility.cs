@@ -387,11 +387,11 @@ public class Utility
     /// <summary>
     /// A failed parse and negative values return the default; a parsed zero is returned as is.
     /// </summary>
-    public static int StrToIntDef(string aValue, int aDefult)
+    public static int StrToIntDef(string aValue, int aDefault)
     {
-        int tDeger = aDefult;
+        int tDeger = aDefault;
         if (!int.TryParse(aValue, out tDeger) || tDeger < 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
 
@@ -399,72 +399,72 @@ public class Utility
     /// Both a failed parse and a parsed "0" return the default, so a real zero can never be read
     /// back.
     /// </summary>
-    public static uint StrToUIntDef(string aValue, uint aDefult)
+    public static uint StrToUIntDef(string aValue, uint aDefault)
     {
-        uint tDeger = aDefult;
+        uint tDeger = aDefault;
         uint.TryParse(aValue, out tDeger);
         if (tDeger == 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
 
     /// <summary>
     /// Zero, negatives and failed parses all return the default.
     /// </summary>
-    public static short StrToInt16Def(string aValue, short aDefult)
+    public static short StrToInt16Def(string aValue, short aDefault)
     {
-        short tDeger = aDefult;
+        short tDeger = aDefault;
         short.TryParse(aValue, out tDeger);
         if (tDeger <= 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
 
-    public static ushort StrToUInt16Def(string aValue, ushort aDefult)
+    public static ushort StrToUInt16Def(string aValue, ushort aDefault)
     {
-        ushort tDeger = aDefult;
+        ushort tDeger = aDefault;
         ushort.TryParse(aValue, out tDeger);
         if (tDeger <= 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
 
     /// <summary>
     /// Unlike StrToIntDef, zero is replaced by the default as well as negatives.
     /// </summary>
-    public static int StrToInt32Def(string aValue, int aDefult)
+    public static int StrToInt32Def(string aValue, int aDefault)
     {
-        int tDeger = aDefult;
+        int tDeger = aDefault;
         int.TryParse(aValue, out tDeger);
         if (tDeger <= 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
 
-    public static uint StrToUInt32Def(string aValue, uint aDefult)
+    public static uint StrToUInt32Def(string aValue, uint aDefault)
     {
-        uint tDeger = aDefult;
+        uint tDeger = aDefault;
         uint.TryParse(aValue, out tDeger);
         if (tDeger == 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
 
-    public static long StrToInt64Def(string aValue, long aDefult)
+    public static long StrToInt64Def(string aValue, long aDefault)
     {
-        long tDeger = aDefult;
+        long tDeger = aDefault;
         long.TryParse(aValue, out tDeger);
         if (tDeger <= 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
 
-    public static ulong StrToUInt64Def(string aValue, ulong aDefult)
+    public static ulong StrToUInt64Def(string aValue, ulong aDefault)
     {
-        ulong tDeger = aDefult;
+        ulong tDeger = aDefault;
         ulong.TryParse(aValue, out tDeger);
         if (tDeger == 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
     
@@ -478,12 +478,12 @@ public class Utility
     /// Uses the current culture's decimal separator; zero, negatives and failed parses return the
     /// default.
     /// </summary>
-    public static decimal StrToFloatDef(string aValue, decimal aDefult)
+    public static decimal StrToFloatDef(string aValue, decimal aDefault)
     {
-        decimal tDeger = aDefult;
+        decimal tDeger = aDefault;
         decimal.TryParse(aValue, out tDeger);
         if (tDeger <= 0)
-            tDeger = aDefult;
+            tDeger = aDefault;
         return tDeger;
     }
 

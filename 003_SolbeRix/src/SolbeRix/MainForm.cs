@@ -32,7 +32,7 @@ namespace SolbeRix
         public uint FCarpanMiktar = 1000;
         char FAyracVirgul = ';';
         char FAyracEsit = '=';
-        string FUygulamaGetName = string.Empty;
+        string FUygulamaVersiyonu = string.Empty;
         string FSatirKodu = "";
         string FSatirVerisi = "";
         ulong FOKC_FisLimiti64 = 0;
@@ -421,8 +421,8 @@ namespace SolbeRix
 
         void MainFormLoad(object sender, EventArgs e)
         {
-            FUygulamaGetName = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            this.Text = string.Format("{0} (s{1})", "SELNETEC InPos ÖKC Servis", FUygulamaGetName);
+            FUygulamaVersiyonu = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            this.Text = string.Format("{0} (s{1})", "SELNETEC InPos ÖKC Servis", FUygulamaVersiyonu);
             this.Width = 500;
             this.Height = 600;
             // The window is placed at the bottom-right corner of the primary screen's working
@@ -805,16 +805,16 @@ namespace SolbeRix
 
         public bool IslemKoduDoyasiYukle(bool aSonucMsjVer)
         {
-            string aIslemKodu = "";
+            string aIslemKoduDosyasi = "";
             try
             {
                 FIslemKodu = "";
-                aIslemKodu = Utility.prjDosyaYollari.dosyaIslemKodu;
-                if (File.Exists(aIslemKodu))
+                aIslemKoduDosyasi = Utility.prjDosyaYollari.dosyaIslemKodu;
+                if (File.Exists(aIslemKoduDosyasi))
                 {
                     var TSIsle = new TStringList();
                     string s = string.Empty;
-                    TSIsle.LoadFromFile(aIslemKodu);
+                    TSIsle.LoadFromFile(aIslemKoduDosyasi);
                     if (TSIsle.Count > 0)
                     {
                         s = TSIsle[0].Trim();
@@ -831,7 +831,7 @@ namespace SolbeRix
                 }
                 else
                 {
-                    if (aSonucMsjVer) SonucMesajAyarla(true, true, string.Format("HATA=IslemKoduDoyasiYukle=İşlem kodu dosyası bulunamadı. {0}", aIslemKodu));
+                    if (aSonucMsjVer) SonucMesajAyarla(true, true, string.Format("HATA=IslemKoduDoyasiYukle=İşlem kodu dosyası bulunamadı. {0}", aIslemKoduDosyasi));
                     return false;
                 }
             }
@@ -928,10 +928,10 @@ namespace SolbeRix
                     // Retries Initialize until success. After more than 10 consecutive non-zero
                     // results it gives up and returns a message. An empty return means the
                     // connection is up again.
-                    InposExtError ABalTamam = (Inpos.InposExtError)Inpos.InposExt.Initialize(ayarUygulamaNo, ayarCihazSeriNo.ToUpper(), ayarIPNo.Replace(" ", ""), ayarPortNo, 700);
-                    TSonucKodu = (int)ABalTamam;
+                    InposExtError aBaglantiSonucu = (Inpos.InposExtError)Inpos.InposExt.Initialize(ayarUygulamaNo, ayarCihazSeriNo.ToUpper(), ayarIPNo.Replace(" ", ""), ayarPortNo, 700);
+                    TSonucKodu = (int)aBaglantiSonucu;
                     TSonucMesaji = GetHataDurumMesaji(TSonucKodu);
-                    if (ABalTamam == InposExtError.noError)
+                    if (aBaglantiSonucu == InposExtError.noError)
                     {
                         ok = true;
                         break;
@@ -1005,9 +1005,9 @@ namespace SolbeRix
         {
             try
             {
-                InposEcrSaleState ayKasaDurumu;
+                InposEcrSaleState aySatisDurumu;
                 InposEcrSaleTotals aTotals = new InposEcrSaleTotals();
-                InposExtError hataKodu = Inpos.InposExt.SaleState(FTimeOut, out ayKasaDurumu, ref aTotals, ref receipt);
+                InposExtError hataKodu = Inpos.InposExt.SaleState(FTimeOut, out aySatisDurumu, ref aTotals, ref receipt);
                 string aMesajCevap = "";
 
                 // On a lost connection the query is repeated once, and only if the reconnect
@@ -1015,9 +1015,9 @@ namespace SolbeRix
                 if (hataKodu == InposExtError.connectionError)
                 {
                     aMesajCevap = OKCBaglantiYenile("Satış Durumu");
-                    if (aMesajCevap == "") hataKodu = InposExt.SaleState(FTimeOut, out ayKasaDurumu, ref aTotals, ref receipt);
+                    if (aMesajCevap == "") hataKodu = InposExt.SaleState(FTimeOut, out aySatisDurumu, ref aTotals, ref receipt);
                 }
-                genelSatisDrmKodu = (int)ayKasaDurumu;
+                genelSatisDrmKodu = (int)aySatisDurumu;
                 genelSatisDrmKoduSTR = Utility.GetSatisDurumMesaji(genelSatisDrmKodu);
                 genelSonucKodu = (int)hataKodu;
                 genelSonucKoduSTR = GetHataDurumMesaji(genelSonucKodu);
@@ -1669,7 +1669,7 @@ namespace SolbeRix
 
                 FKKartOdemeVar = false;
                 ushort dOdemeKodu = 0;
-                ulong dOdemeTutari = 0;
+                ulong dBlBankaKodu = 0;
                 string s = "";
                 decimal dDEG = 0;
                 string aOdemeMesaj = "";
@@ -1678,12 +1678,12 @@ namespace SolbeRix
                 bool aDeviceSaleState = false;
                 bool aDevicePrinting = false;
                 bool aHabericerdi = false;
-                bool aIslmeHatasi = false;
+                bool aIslemHatasi = false;
 
                 urunFisTopFark = 0;
                 bool aOdemeTamEkleme = false;
                 decimal aOdenenTutar = faturaErpOdenenToplam;
-                decimal aTotlOdeme = 0;
+                decimal aToplamOdeme = 0;
                 uint aReceiptNo = 0;
                 uint aZNo = 0;
 
@@ -1692,18 +1692,18 @@ namespace SolbeRix
 
                 foreach (XmlNode ANode in ABaslik)
                 {
-                    dOdemeTutari = 0; s = "";
+                    dBlBankaKodu = 0; s = "";
                     // This is set only when at least one payment line exists. With no KAPALIFATURA
                     // lines the whole movement total is paid as type 4 below.
                     aOdemeTamEkleme = true;
                     if (ANode["ISLEM_TURU"] != null) dOdemeKodu = Utility.StrToUInt16Def(ANode["ISLEM_TURU"].InnerText.ToString(), 0);
-                    if (ANode["BLBNHSKODU"] != null) dOdemeTutari = Utility.StrToUInt64Def(ANode["BLBNHSKODU"].InnerText.ToString(), 0);
+                    if (ANode["BLBNHSKODU"] != null) dBlBankaKodu = Utility.StrToUInt64Def(ANode["BLBNHSKODU"].InnerText.ToString(), 0);
                     if (ANode["POS_DETAY"] != null) s = ANode["POS_DETAY"].InnerText.ToString();
                     if (ANode["KPB_ATUT"] != null) dDEG = Utility.StrToFloatDef(ANode["KPB_ATUT"].InnerText.ToString(), 0);
 
                     // Running total of the ERP payment amounts. The card loop waits until the
                     // device's cash plus card equals this sum.
-                    aTotlOdeme += dDEG;
+                    aToplamOdeme += dDEG;
 
                     // ERP payment type 6 is treated as card and sent as device payment type 0.
                     // Every other type is sent as type 1.
@@ -1724,7 +1724,7 @@ namespace SolbeRix
                         while (true)
                         {
                             aOdemeMesaj = GetMakbuzBilgileri(aReceiptNo, satisZNoSon);
-                            if (aTotlOdeme == sonbelgeNakit + sonbelgeKKarti) break;
+                            if (aToplamOdeme == sonbelgeNakit + sonbelgeKKarti) break;
                             SatisDurumu();
                             genelSatisHataKodu = genelSonucKodu;
                             genelSatisHataAdi = genelSonucKoduSTR;
@@ -1737,15 +1737,15 @@ namespace SolbeRix
                             aHabericerdi = (satisNakit + satisKKarti >= urunHareketTop && satisFisToplami > 0);
                             aDeviceSaleState = (genelCihazDrmKodu == 5 || genelCihazDrmKodu == 6) && (genelSatisDrmKodu == 1 || genelSatisDrmKodu == 3);
                             aDevicePrinting = (genelCihazDrmKodu == 5 || genelCihazDrmKodu == 6) && genelSatisDrmKodu == 6;
-                            aIslmeHatasi = genelCihazDrmKodu == 10;
+                            aIslemHatasi = genelCihazDrmKodu == 10;
                             aTamamBul = false;
                             if (genelCihazDrmKodu == 7) break;
-                            if (aDeviceSaleState || aDevicePrinting || aIslmeHatasi || (genelCihazHataKodu == 2)) aTamamBul = true;
+                            if (aDeviceSaleState || aDevicePrinting || aIslemHatasi || (genelCihazHataKodu == 2)) aTamamBul = true;
                             if (!aTamamBul) break;
                         }
                         // When the card payment did not cover the running total and the device is
                         // in state 5, 6 or 7, the remaining payment lines are skipped.
-                        if (aTotlOdeme > sonbelgeNakit + sonbelgeKKarti &&
+                        if (aToplamOdeme > sonbelgeNakit + sonbelgeKKarti &&
                             (genelCihazDrmKodu == 7 || genelCihazDrmKodu == 5 || genelCihazDrmKodu == 6))
                         {
                             break;
@@ -1935,9 +1935,9 @@ namespace SolbeRix
                             {
                                 // The wait after payment is 160 ms per movement line, with a floor
                                 // of 1000 ms. For 3 lines that gives 480, raised to 1000.
-                                int id = faturaFaturaCount * 160;
-                                if (id < 1000) id = 1000;
-                                Thread.Sleep(id);
+                                int aBekleme = faturaFaturaCount * 160;
+                                if (aBekleme < 1000) aBekleme = 1000;
+                                Thread.Sleep(aBekleme);
                                 sonuc = KagitKontrolu();
                                 if (genelSonucKodu == 9)
                                 {
