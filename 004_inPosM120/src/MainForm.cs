@@ -195,107 +195,107 @@ namespace inPosM120
         }
 
         // Aranan satırdaki string değeri int'e çevir
-        private Int32 StrToIntDef( String AValue, Int32 ADefult)
+        private Int32 StrToIntDef( String AValue, Int32 ADefault)
         {
             // Unparsable text and negative numbers fall back to the default.
-            Int32 AResult = ADefult;
+            Int32 AResult = ADefault;
 
             if (!Int32.TryParse(AValue, out AResult) || AResult < 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }
 
         // Aranan satırdaki string değeri uint'e çevir
-        private System.UInt32 StrToUIntDef( String AValue, System.UInt32 ADefult)
+        private System.UInt32 StrToUIntDef( String AValue, System.UInt32 ADefault)
         {
-            System.UInt32 AResult = ADefult;
+            System.UInt32 AResult = ADefault;
 
             System.UInt32.TryParse(AValue, out AResult);
 
             // Zero, including a parse failure, is replaced by the default, so an explicit 0 cannot
             // be stored.
             if (AResult == 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }
 
         // Aranan satırdaki string değeri Int16'e çevir
-        private System.Int16 StrToInt16Def( String AValue, System.Int16 ADefult)
+        private System.Int16 StrToInt16Def( String AValue, System.Int16 ADefault)
         {
-            System.Int16 AResult = ADefult;
+            System.Int16 AResult = ADefault;
 
             System.Int16.TryParse(AValue, out AResult);
 
             if (AResult <= 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }
 
         // Aranan satırdaki string değeri UInt16'e çevir
-        private System.UInt16 StrToUInt16Def( String AValue, System.UInt16 ADefult)
+        private System.UInt16 StrToUInt16Def( String AValue, System.UInt16 ADefault)
         {
-            System.UInt16 AResult = ADefult;
+            System.UInt16 AResult = ADefault;
 
             System.UInt16.TryParse(AValue, out AResult);
 
             // Unsigned, so only 0 triggers the default. Unparsable text also gives 0 here.
             if (AResult <= 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }
 
         // strToInt
-        private System.Int32 StrToInt32Def( String AValue, System.Int32 ADefult)
+        private System.Int32 StrToInt32Def( String AValue, System.Int32 ADefault)
         {
-            System.Int32 AResult = ADefult;
+            System.Int32 AResult = ADefault;
 
             System.Int32.TryParse(AValue, out AResult);
 
             if (AResult <= 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }
 
         // Aranan satırdaki string değeri uInt32'e çevir
-        private System.UInt32 StrToUInt32Def( String AValue, System.UInt32 ADefult)
+        private System.UInt32 StrToUInt32Def( String AValue, System.UInt32 ADefault)
         {
-            System.UInt32 AResult = ADefult;
+            System.UInt32 AResult = ADefault;
 
             System.UInt32.TryParse(AValue, out AResult);
 
             if (AResult == 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }
 
         // Aranan satırdaki string değeri Int64'e çevir
-        private System.Int64 StrToInt64Def( String AValue, System.Int64 ADefult)
+        private System.Int64 StrToInt64Def( String AValue, System.Int64 ADefault)
         {
-            System.Int64 AResult = ADefult;
+            System.Int64 AResult = ADefault;
 
             System.Int64.TryParse(AValue, out AResult);
 
             if (AResult <= 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }
 
         // Aranan satırdaki string değeri uInt64'e çevir
-        private System.UInt64 StrToUInt64Def( String AValue, System.UInt64 ADefult)
+        private System.UInt64 StrToUInt64Def( String AValue, System.UInt64 ADefault)
         {
-            System.UInt64 AResult = ADefult;
+            System.UInt64 AResult = ADefault;
 
             System.UInt64.TryParse(AValue, out AResult);
 
             if (AResult == 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }
@@ -309,16 +309,16 @@ namespace inPosM120
         }
 
         // Aranan satırdaki string değeri decimal'e çevir
-        private Decimal StrToFloatDef( String AValue, Decimal ADefult)
+        private Decimal StrToFloatDef( String AValue, Decimal ADefault)
         {
-            Decimal AResult = ADefult;
+            Decimal AResult = ADefault;
 
             Decimal.TryParse(AValue, out AResult);
 
-            // Zero, negative or unparsable values give ADefult. Parsing uses the current culture,
+            // Zero, negative or unparsable values give ADefault. Parsing uses the current culture,
             // which startup may switch to comma decimals.
             if (AResult <= 0)
-                AResult = ADefult;
+                AResult = ADefault;
 
             return AResult;
         }        
@@ -580,7 +580,7 @@ namespace inPosM120
                 FSayiSay = 0;
 
                 EkranMesajiEkle("Bağlantı kurulması bekleniliyor");
-                Int32 AKayac = 0;
+                Int32 ASayac = 0;
                 String AHataEx = "";
                 while (true)
                 {
@@ -611,16 +611,16 @@ namespace inPosM120
                         else
                             if (FHataKodu != 0)
                         {
-                            AKayac++;
+                            ASayac++;
 
-                            if (AKayac > 9)
+                            if (ASayac > 9)
                             {
                                 HataMesajiIsle(true, "HATA=GENEL=Bağlantı zaman aşımı! Bağlantı kurulamadı.");
                                 return false;
                             }
                         }
                         else
-                            AKayac = 0;
+                            ASayac = 0;
                     }
                     else
                         break;
@@ -1348,14 +1348,14 @@ namespace inPosM120
                 // report.
                 if (this.FZRaporTarihiINT > 0 && (this.FZRaporTarihiDATE.AddHours(24) > this.FCihazTarihiDATE))
                 {
-                    Int32 AKayac = 0;
+                    Int32 ASayac = 0;
                     while (true)
                     {
                         YazarkasaDurumu(300);
                         if (this.FYKasaDrm == 1)
                             break;
-                        AKayac++;
-                        if (AKayac == 50)
+                        ASayac++;
+                        if (ASayac == 50)
                         {
                             HataMesajiIsle(true, "HATA=Kasiyer=Cihaz satış girişi konumuna geçmedi.");
                             return false;
@@ -1578,9 +1578,9 @@ namespace inPosM120
                 TStringList AList = new TStringList();
                 AList.LoadFromFile(prjDosyaYollari.dosyaEslestirmeler);
                 
-                for (int AKayac = 0; AKayac < AList.Count; AKayac++)
+                for (int ASayac = 0; ASayac < AList.Count; ASayac++)
                 {
-                    ASatir = AList[AKayac];
+                    ASatir = AList[ASayac];
                     ASatir = ASatir.Replace("\0", "");
                     if (ASatir != "")
                     {
@@ -1623,7 +1623,7 @@ namespace inPosM120
                 UInt16 AOdemekodu = 0;
                 UInt64 ABlBankaKodu = 0;
                 String AOdemeKullaniciMesaji = "";                
-                Decimal AResult = 0;
+                Decimal AOdemeTutari = 0;
                 Decimal ANakitT = 0;
                 Decimal AKrediKT = 0;
                 FFisTopFark = 0;
@@ -1643,15 +1643,15 @@ namespace inPosM120
                         AOdemeKullaniciMesaji = node["POS_DETAY"].InnerText.ToString();
                 
                     if (node["KPB_ATUT"] != null)
-                        AResult = StrToFloatDef(node["KPB_ATUT"].InnerText.ToString(),0);
+                        AOdemeTutari = StrToFloatDef(node["KPB_ATUT"].InnerText.ToString(),0);
 
                     // ISLEM_TURU 6 counts as card and every other code as cash. AOdemekodu and
-                    // AResult are not reset per node, so a node missing these elements reuses the
+                    // AOdemeTutari are not reset per node, so a node missing these elements reuses the
                     // previous node's values.
                     if (AOdemekodu == 6) // Kredi Kartı Ödeme
-                        AKrediKT = AKrediKT + AResult;
+                        AKrediKT = AKrediKT + AOdemeTutari;
                     else
-                        ANakitT = ANakitT + AResult;
+                        ANakitT = ANakitT + AOdemeTutari;
                 }
                 
                 // This flag decides whether SatisIslemleri waits for the device to finish
@@ -1715,9 +1715,9 @@ namespace inPosM120
             TStringList AList = new TStringList();
             AList.LoadFromFile(prjDosyaYollari.dosyaEslestirmeler);
 
-            for (int AKayac = 0; AKayac < AList.Count; AKayac++)
+            for (int ASayac = 0; ASayac < AList.Count; ASayac++)
             {
-                ASatir = AList[AKayac];
+                ASatir = AList[ASayac];
                 ASatir = ASatir.Replace("\0", "");
                 if (ASatir != "")
                 {
@@ -1748,9 +1748,9 @@ namespace inPosM120
             TStringList AList = new TStringList();
             AList.LoadFromFile(prjDosyaYollari.dosyaEslestirmeler);
 			System.UInt16 ABirimNo = 0;
-            for (int AKayac = 0; AKayac < AList.Count; AKayac++)
+            for (int ASayac = 0; ASayac < AList.Count; ASayac++)
             {
-                ASatir = AList[AKayac];
+                ASatir = AList[ASayac];
                 ASatir = ASatir.Replace("\0", "");
                 if (ASatir != "")
                 {
@@ -1970,7 +1970,7 @@ namespace inPosM120
             if (!File.Exists(prjDosyaYollari.dosyaIslemKodu) || !File.Exists(prjDosyaYollari.dosyaFatura))
                 UygulamaKapat();
 
-            int AKayac = 0;
+            int ASayac = 0;
             try
             {
                 if (CihazBaglantiIslemi() == true)
@@ -2014,9 +2014,9 @@ namespace inPosM120
                                 {
                                     // Cihaza ZRaporu gönderilmesi için Zrapor modunda iken 1,5 sn bekleyip durum sorgulama gönderiliyor                                    
                                     YazarkasaDurumu(1500);
-                                    AKayac++;
+                                    ASayac++;
                                     // İşlem tam 75 sn sürdüyse hata ver başa dön
-                                    if (AKayac == 50)
+                                    if (ASayac == 50)
                                     {
                                         HataMesajiIsle(true, "HATA=Z-Raporu=Z Raporu alım işlemi tamamlanamadı. Satış işlemini yenileyiniz.");
                                         return;
