@@ -342,7 +342,7 @@ namespace RalteBex
         }
     }
 
-    public bool BaglantiIslenmleri()
+    public bool BaglantiIslemleri()
     {
         // A connection starts only when the DLL and form loaded and no sale or other operation is
         // running. Otherwise the message below names the blocking reason.
@@ -447,7 +447,7 @@ namespace RalteBex
         if (File.Exists(prjDosyaYollari.dosyaEntegreSonucu))
             File.Delete(prjDosyaYollari.dosyaEntegreSonucu);
         FBelgeIptalEdildi = false;
-        FBelseTamamlandi = false;
+        FBelgeTamamlandi = false;
         FErpBelgeTipi = 0;
         FErpFaturaKesilsin = 0;
         FFaturaEvrakNo = "";
@@ -765,7 +765,7 @@ namespace RalteBex
 
             // This is never reached, because every FP3_TicketHeader outcome returns above.
             FBelgeIptalEdildi = false;
-            FBelseTamamlandi = false;
+            FBelgeTamamlandi = false;
 
             return true;
         }

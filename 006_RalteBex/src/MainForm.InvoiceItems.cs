@@ -111,16 +111,16 @@ namespace RalteBex
 
         private Boolean KisimKDVBilgileriYukle()
         {
-            FKDVListesiCout = 0;
-            FKisimlistesiCout = 0;
+            FKDVListesiCount = 0;
+            FKisimlistesiCount = 0;
             numberOfTotalTaxRates = 0;
             numberOfTotalDepartments = 0;
             try
             {
                 // Department loading is skipped if reading the tax rates fails. Either failure
                 // leaves its code in FSonucKodu for the caller to report.
-                FSonucKodu = Json_GMPSmartDLL.FP3_GetTaxRates(CurrentInterface, ref numberOfTotalTaxRates, ref FKDVListesiCout, ref stKDVListesi, 8);
-                if (FSonucKodu == 0) FSonucKodu = Json_GMPSmartDLL.FP3_GetDepartments(CurrentInterface, ref numberOfTotalDepartments, ref FKisimlistesiCout, ref stKisimlistesi, 12);
+                FSonucKodu = Json_GMPSmartDLL.FP3_GetTaxRates(CurrentInterface, ref numberOfTotalTaxRates, ref FKDVListesiCount, ref stKDVListesi, 8);
+                if (FSonucKodu == 0) FSonucKodu = Json_GMPSmartDLL.FP3_GetDepartments(CurrentInterface, ref numberOfTotalDepartments, ref FKisimlistesiCount, ref stKisimlistesi, 12);
 
                 if (FSonucKodu != 0)
                 {
@@ -507,7 +507,7 @@ namespace RalteBex
                 ushort bufferLen = 0;
                 Boolean isOk = false;
 
-                var stTreceiptInfo1 = new ST_TICKET();
+                var stTicket = new ST_TICKET();
 
                 ST_MULTIPLE_RETURN_CODE[] stMRC = new ST_MULTIPLE_RETURN_CODE[1024];  // multiple recept return code
 
@@ -544,7 +544,7 @@ namespace RalteBex
                         case 0xFF8A89:
                         case 0xFF8B89:
                              Pretotaltrx = GetTransactionHandle(CurrentInterface);
-                             FSonucKodu = Json_GMPSmartDLL.FP3_MultipleCommand(CurrentInterface, ref Pretotaltrx, ref stMRC, ref preBatchCommandCount, outBuffer, strBufferLen, ref stTreceiptInfo1, 100000);
+                             FSonucKodu = Json_GMPSmartDLL.FP3_MultipleCommand(CurrentInterface, ref Pretotaltrx, ref stMRC, ref preBatchCommandCount, outBuffer, strBufferLen, ref stTicket, 100000);
                              if (FSonucKodu != 0)
                              {
                                 HataKoduDurumuAyarla(FSonucKodu, false);
@@ -552,7 +552,7 @@ namespace RalteBex
                                 return false;
                              }
 
-                             GetAktifFisBilgileriAyarla(stTreceiptInfo1.TotalReceiptAmount, stTreceiptInfo1.TotalReceiptPayment);
+                             GetAktifFisBilgileriAyarla(stTicket.TotalReceiptAmount, stTicket.TotalReceiptPayment);
 
                              isOk = true;
                             ActiveTransactionHandle = Pretotaltrx;
@@ -639,7 +639,7 @@ namespace RalteBex
             {
                 if (GetTransactionHandle(CurrentInterface) == 0) return false;
 
-                var stTreceiptInfo1 = new ST_TICKET();
+                var stTicket = new ST_TICKET();
                 FOKCAraToplamFis = 0;
 
                 ulong newhandle = 0;
@@ -653,7 +653,7 @@ namespace RalteBex
                     if (GuncelHandleAyarla() != 0) return true;
                 }
 
-                FSonucKodu = Json_GMPSmartDLL.FP3_GetTicket(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTreceiptInfo1, 10000);
+                FSonucKodu = Json_GMPSmartDLL.FP3_GetTicket(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, 10000);
                 // Result 2341 is treated as "no pending receipt" rather than as an error. Any
                 // other failure except 0xF000 is reported as an open sale, so the caller does not
                 // start a new one.
@@ -664,7 +664,7 @@ namespace RalteBex
                     SonucMesajAyarla(true, true, "HATA=Satış Kontrol=Fiş bilgileri alınamadı. " + FSonucKodu.ToString() + ": " + FSonucKoduSTR);
                     return false;
                 }
-                FnewBtnFaturaDurumu = stTreceiptInfo1.ticketType;
+                FnewBtnFaturaDurumu = stTicket.ticketType;
 
                 // With no pending receipt, the remaining amount is set to zero and no open sale is
                 // reported.
@@ -675,8 +675,8 @@ namespace RalteBex
                     // Bekyek fiş bulunamadı
                     return false;
                 }
-                FOKCAraToplamFis = ERPTutarAyarla(stTreceiptInfo1.TotalReceiptAmount);
-                FOKCAraToplamOdeme = ERPTutarAyarla(stTreceiptInfo1.TotalReceiptPayment);
+                FOKCAraToplamFis = ERPTutarAyarla(stTicket.TotalReceiptAmount);
+                FOKCAraToplamOdeme = ERPTutarAyarla(stTicket.TotalReceiptPayment);
                 FOKCAraToplamKalan = FOKCAraToplamFis - FOKCAraToplamOdeme;
 
                 // A positive remaining amount means the receipt was left unpaid. Zero or less
@@ -714,7 +714,7 @@ namespace RalteBex
                     // success.
                     if (GetTransactionHandle(CurrentInterface) == 0) return true;
 
-                    ST_TICKET stTreceiptInfo1 = new ST_TICKET();
+                    ST_TICKET stTicket = new ST_TICKET();
                     FOKCAraToplamFis = 0;
 
                     ulong newhandle = 0;
@@ -725,7 +725,7 @@ namespace RalteBex
                     {
                         if (GuncelHandleAyarla() != 0) return false;
                     }
-                    FSonucKodu = Json_GMPSmartDLL.FP3_GetTicket(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTreceiptInfo1, 10000);
+                    FSonucKodu = Json_GMPSmartDLL.FP3_GetTicket(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, 10000);
                     if (FSonucKodu != 0 && FSonucKodu != 2341)
                     {
                         HataKoduDurumuAyarla(FSonucKodu, true);
@@ -733,7 +733,7 @@ namespace RalteBex
                         SonucMesajAyarla(true, true, "HATA=Fiş Bilgileri=Fiş bilgileri alınamadı. " + FSonucKodu.ToString() + ": " + FSonucKoduSTR);
                         return false;
                     }
-                    FnewBtnFaturaDurumu = stTreceiptInfo1.ticketType;
+                    FnewBtnFaturaDurumu = stTicket.ticketType;
 
                     if (FSonucKodu == 2341)
                     {
@@ -742,8 +742,8 @@ namespace RalteBex
                     }
                     else
                     {
-                        FOKCAraToplamFis = ERPTutarAyarla(stTreceiptInfo1.TotalReceiptAmount);
-                        FOKCAraToplamOdeme = ERPTutarAyarla(stTreceiptInfo1.TotalReceiptPayment);
+                        FOKCAraToplamFis = ERPTutarAyarla(stTicket.TotalReceiptAmount);
+                        FOKCAraToplamOdeme = ERPTutarAyarla(stTicket.TotalReceiptPayment);
                         FOKCAraToplamKalan = FOKCAraToplamFis - FOKCAraToplamOdeme;
                     }
                 }
@@ -776,10 +776,10 @@ namespace RalteBex
 
             try
             {
-                var stTreceiptInfo1 = new ST_TICKET();
+                var stTicket = new ST_TICKET();
                 FOKCAraToplamFis = 0;
 
-                FSonucKodu = Json_GMPSmartDLL.FP3_Pretotal(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTreceiptInfo1, 10000);
+                FSonucKodu = Json_GMPSmartDLL.FP3_Pretotal(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, 10000);
                 if (FSonucKodu != 0 && FSonucKodu != 2341)
                 {
                     HataKoduDurumuAyarla(FSonucKodu, true);
@@ -796,8 +796,8 @@ namespace RalteBex
                 }
                 else
                 {
-                    FOKCAraToplamFis = ERPTutarAyarla(stTreceiptInfo1.TotalReceiptAmount);
-                    FOKCAraToplamOdeme = ERPTutarAyarla(stTreceiptInfo1.TotalReceiptPayment);
+                    FOKCAraToplamFis = ERPTutarAyarla(stTicket.TotalReceiptAmount);
+                    FOKCAraToplamOdeme = ERPTutarAyarla(stTicket.TotalReceiptPayment);
                     FOKCAraToplamKalan = FOKCAraToplamFis - FOKCAraToplamOdeme;
                 }
 

@@ -51,7 +51,7 @@ namespace RalteBex
 				FstrPosOdemesiSatir = "";
 
 				decimal OdemeToplami = 0;
-				bool basement = true;
+				bool odemeSatiriYok = true;
 				FOKCOdemeFarki = FOKCAraToplamFis - FErpToplamODENECEK;
 
 				XmlNodeList nodes = this.XMLERPFatura.SelectNodes("/WFT/KAPALIFATURA/HAREKET");
@@ -60,7 +60,7 @@ namespace RalteBex
 
 				foreach (XmlNode node in nodes)
 				{
-					basement = false;
+					odemeSatiriYok = false;
 
 					FErpBlBankaKodu = 0;
 					FErpPosTanimi = "";
@@ -252,7 +252,7 @@ namespace RalteBex
 
 				// With no HAREKET lines but a positive ERP total, or with a payment sum of zero or
 				// less, the whole ERP total goes to open account.
-				if ((basement && FErpToplamHAREKET > 0) || OdemeToplami <= 0)
+				if ((odemeSatiriYok && FErpToplamHAREKET > 0) || OdemeToplami <= 0)
 					FOdemeAcikHesap = FErpToplamHAREKET;
 
 				// When the device already reports a receipt subtotal, it replaces the ERP total
@@ -262,10 +262,10 @@ namespace RalteBex
 
 				// Any unpaid remainder is added to open account. Example: total 100 and payments
 				// 70 add 30 to open account.
-				if (!basement && OdemeToplami < FErpToplamHAREKET)
+				if (!odemeSatiriYok && OdemeToplami < FErpToplamHAREKET)
 					FOdemeAcikHesap = FOdemeAcikHesap + (FErpToplamHAREKET - OdemeToplami);
 
-				bool tumOdemeTipleriTestOid = true;
+				bool odemeleriTopluGonder = true;
 				bool cokluOdeme = true;
 
 				if (!FBelgeIptalEdildi)
@@ -280,7 +280,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeNakit > 0)
-								cokluOdeme = OKCOdemeEkle(1, FOdemeNakit, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(1, FOdemeNakit, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -292,7 +292,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeMobil > 0)
-								cokluOdeme = OKCOdemeEkle(16, FOdemeMobil, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(16, FOdemeMobil, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -304,7 +304,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeHediyeCeki > 0)
-								cokluOdeme = OKCOdemeEkle(32, FOdemeHediyeCeki, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(32, FOdemeHediyeCeki, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -317,7 +317,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeIkram > 0)
-								cokluOdeme = OKCOdemeEkle(64, FOdemeIkram, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(64, FOdemeIkram, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -330,7 +330,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeOdemesiz > 0)
-								cokluOdeme = OKCOdemeEkle(128, FOdemeOdemesiz, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(128, FOdemeOdemesiz, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -343,7 +343,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeKapora > 0)
-								cokluOdeme = OKCOdemeEkle(256, FOdemeKapora, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(256, FOdemeKapora, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -355,7 +355,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeGiderPusulasi > 0)
-								cokluOdeme = OKCOdemeEkle(1024, FOdemeGiderPusulasi, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(1024, FOdemeGiderPusulasi, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -367,7 +367,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemePuan > 0)
-								cokluOdeme = OKCOdemeEkle(512, FOdemePuan, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(512, FOdemePuan, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -380,7 +380,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeBankaTransferi > 0)
-								cokluOdeme = OKCOdemeEkle(2048, FOdemeBankaTransferi, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(2048, FOdemeBankaTransferi, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -393,7 +393,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeCek > 0)
-								cokluOdeme = OKCOdemeEkle(4096, FOdemeCek, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(4096, FOdemeCek, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -406,7 +406,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeAcikHesap > 0)
-								cokluOdeme = OKCOdemeEkle(8192, FOdemeAcikHesap, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(8192, FOdemeAcikHesap, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -419,7 +419,7 @@ namespace RalteBex
 						if (cokluOdeme)
 						{
 							if (FOdemeYemekCeki > 0)
-								cokluOdeme = OKCOdemeEkle(8, FOdemeYemekCeki, tumOdemeTipleriTestOid);
+								cokluOdeme = OKCOdemeEkle(8, FOdemeYemekCeki, odemeleriTopluGonder);
 						}
 						else
 							return false;
@@ -434,7 +434,7 @@ namespace RalteBex
 
 				// Sends the queued batch. Failure is an error only when some non-card amount
 				// exists; a card-only sale has an empty batch.
-				if (!CokluSatisListesiToOKC(FCihazSeriNo) && (OdemeToplami - FOdemePos > 0) && tumOdemeTipleriTestOid)
+				if (!CokluSatisListesiToOKC(FCihazSeriNo) && (OdemeToplami - FOdemePos > 0) && odemeleriTopluGonder)
 				{
 					m_listBatchCommand.Items.Clear();
 					SonucMesajAyarla(true, true, string.Format("HATA=HATA_SOR;Çoklu Ödeme=ÖKC çoklu ödeme gönderim işlemi hatası. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));
@@ -802,7 +802,7 @@ namespace RalteBex
 
 				FTopKatkiPayi = 0;
 				FTopIndirim = 0;
-				FTopAtririm = 0;
+				FTopArtirim = 0;
 				FTopIptal = 0;
 				FTopAvans = 0;
 				FTopKasaOdeme = 0;
@@ -832,7 +832,7 @@ namespace RalteBex
 				if (pstTicket.TotalReceiptDiscount != 0)
 					FTopIndirim = ERPTutarAyarla(pstTicket.TotalReceiptDiscount);
 				if (pstTicket.TotalReceiptIncrement != 0)
-					FTopAtririm = ERPTutarAyarla(pstTicket.TotalReceiptIncrement);
+					FTopArtirim = ERPTutarAyarla(pstTicket.TotalReceiptIncrement);
 				if (pstTicket.TotalReceiptItemCancel != 0)
 					FTopIptal = ERPTutarAyarla(pstTicket.TotalReceiptItemCancel);
 				if (pstTicket.KasaAvansAmount != 0)
@@ -867,11 +867,11 @@ namespace RalteBex
 		/// In batch mode this only builds the command and appends it to the batch list. Otherwise
 		/// it sends the payment to the device and refreshes the receipt subtotals.
 		/// </summary>
-		public bool GetPayment(ST_PAYMENT_REQUEST[] stPaymentRequest, int numberOfPayments, ushort AOdemeKodu, bool ACokluAdeme = false)
+		public bool GetPayment(ST_PAYMENT_REQUEST[] stPaymentRequest, int numberOfPayments, ushort AOdemeKodu, bool ACokluOdeme = false)
 		{
 			ST_TICKET pstTicket = new ST_TICKET();
 
-			if (ACokluAdeme)
+			if (ACokluOdeme)
 			{
 				byte[] cmdData = new byte[1024];
 				int cmdDataLen = 0;
@@ -909,16 +909,16 @@ namespace RalteBex
 				// After six tries it gives up and returns false.
 				if (FSonucKodu == (uint)Json_GMPSmartDLL.E_XGMP_RESULTS.XGMP_USER_BUSY_ERROR)
 				{
-					int yitti = 0;
+					int denemeSayisi = 0;
 
 					do
 					{
-						if (yitti > 5)
+						if (denemeSayisi > 5)
 							return false;
 
 						OKCPing(true);
 						Thread.Sleep(1000);
-						yitti++;
+						denemeSayisi++;
 						Application.DoEvents();
 					} while (FCihazDrmKodu == 1 || FCihazDrmKodu == 2 || FCihazDrmKodu == 3);
 				}
@@ -978,7 +978,7 @@ namespace RalteBex
 		{
 			bool durum = true; 
 			FBelgeIptalEdildi = false;
-			FBelseTamamlandi = false;
+			FBelgeTamamlandi = false;
 			FhariciFisIptalEt = false; 
 
 			// 2- satışın fatura fatura yapıılacağına karar veriyoruz

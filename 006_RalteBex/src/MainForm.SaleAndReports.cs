@@ -415,7 +415,7 @@ namespace RalteBex
                 {
                     // The search stops at the first match. When several departments share a rate,
                     // the lowest index wins.
-                    for (int indxt = 0; indxt < FKisimlistesiCout; indxt++)
+                    for (int indxt = 0; indxt < FKisimlistesiCount; indxt++)
                     {
                         FKDVValue = stKisimlistesi[indxt].u8TaxIndex;
                         if (stKDVListesi[FKDVValue].taxRate == 0)

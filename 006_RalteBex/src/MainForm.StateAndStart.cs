@@ -68,7 +68,7 @@ namespace RalteBex
         private string FIslemBeklemeMesaji = "";
         private bool FIslemBeklemeBitir = false;
         private bool FBelgeIptalEdildi = false;
-        private bool FBelseTamamlandi = false;
+        private bool FBelgeTamamlandi = false;
         private int FnewBtnFaturaDurumu = 0;
 
         private int FerpYemekCekiDrm = 0;
@@ -105,7 +105,7 @@ namespace RalteBex
         /// override these defaults.
         /// </summary>
         private int FBaglantiTipi = 2;
-        private string FBaglatiTipiSTR = "";
+        private string FBaglantiTipiSTR = "";
         private string FIPNo = "192.168.0.101";
         private uint FPortNo = 41200;
         private uint FBaudRate = 115200;
@@ -120,7 +120,7 @@ namespace RalteBex
         private string FErpYoneticiSifreNormal = "0000";
         private string FErpFisSonuMesaji1 = "Teşekkür Ederiz";
         private string FErpFisSonuMesaji2 = "";
-        private string FLongPath = "";
+        private string FLogPath = "";
         private int FKisimKullanimTipi = 0;
         private int FPaketLimiti = 10;
 
@@ -183,8 +183,8 @@ namespace RalteBex
         /// </summary>
         private ST_TAX_RATE[] stKDVListesi = new ST_TAX_RATE[8];
         private ST_DEPARTMENT[] stKisimlistesi = new ST_DEPARTMENT[12];
-        private int FKDVListesiCout = 0;
-        private int FKisimlistesiCout = 0;
+        private int FKDVListesiCount = 0;
+        private int FKisimlistesiCount = 0;
 
         private string FSonZNoStr = "";
         private int FSonZNoInt = 0;
@@ -239,7 +239,7 @@ namespace RalteBex
         private string FIslemTarihi = "";
         private string FIslemSaati = "";
         private decimal FTopIndirim = 0;
-        private decimal FTopAtririm = 0;
+        private decimal FTopArtirim = 0;
         private decimal FTopIptal = 0;
         private decimal FTopAvans = 0;
 
@@ -396,7 +396,7 @@ namespace RalteBex
 
         void BtnCihazEslesmeYapClick(object sender, EventArgs e)
         {
-            BaglantiIslenmleri();
+            BaglantiIslemleri();
         }
 
         void MainFormLoad(object sender, EventArgs e)
@@ -510,7 +510,7 @@ namespace RalteBex
                 // The interval must be set before the timer is enabled. Connection setup also runs
                 // before the first tick, so that tick sees the device state.
                 timerSatis.Interval = FTimerInterval;
-                BaglantiIslenmleri();
+                BaglantiIslemleri();
 
                 timerSatis.Enabled = true;
                 // Calling the tick handler directly makes the first check run at once instead of
@@ -587,7 +587,7 @@ namespace RalteBex
                             FSatirVerisi = sSatir.Trim().Split(FAyracVirgul)[1];
 
                             if (FSatirKodu == "ANAKLASOR") FAnaKlasor = FSatirVerisi;
-                            else if (FSatirKodu == "LOGPATH") FLongPath = FSatirVerisi;
+                            else if (FSatirKodu == "LOGPATH") FLogPath = FSatirVerisi;
 
                             else if (FSatirKodu == "BAGLANTI_TIPI") FBaglantiTipi = StrToIntDef(FSatirVerisi, 2);
                             else if (FSatirKodu == "IPNO") FIPNo = FSatirVerisi;
@@ -639,8 +639,8 @@ namespace RalteBex
                     }
                     // Starts from the serial port description and switches to IP:port only for
                     // type 1. Any other type is therefore described as serial.
-                    FBaglatiTipiSTR = string.Format("{0}:{1}", FComPort, FBaudRate.ToString());
-                    if (FBaglantiTipi == 1) FBaglatiTipiSTR = String.Format("{0}:{1}", FIPNo, FPortNo.ToString());
+                    FBaglantiTipiSTR = string.Format("{0}:{1}", FComPort, FBaudRate.ToString());
+                    if (FBaglantiTipi == 1) FBaglantiTipiSTR = String.Format("{0}:{1}", FIPNo, FPortNo.ToString());
                     return true;
                 }
                 else
@@ -783,7 +783,7 @@ namespace RalteBex
                     pass_iniParams.LogGmp3TagsOpen = iniParams.LogGmp3TagsOpen;
                     pass_iniParams.LogJsonDataOpen = iniParams.LogJsonDataOpen;
                     pass_iniParams.LogJsonOpen = iniParams.LogJsonOpen;
-                    if (FLongPath != "" && FLongPath != iniParams.LogPath) pass_iniParams.LogPath = FLongPath;
+                    if (FLogPath != "" && FLogPath != iniParams.LogPath) pass_iniParams.LogPath = FLogPath;
                     else pass_iniParams.LogPath = iniParams.LogPath;
                     pass_iniParams.LogPrintDateOpen = iniParams.LogPrintDateOpen;
                     pass_iniParams.LogPrintSerialNumOpen = iniParams.LogPrintSerialNumOpen;
