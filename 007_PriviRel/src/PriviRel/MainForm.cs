@@ -42,7 +42,7 @@ namespace PriviRel
 
         private char FAyracVirgul = ';';
         private char FAyracEsit = '=';
-        private string FUygulamaGetName = string.Empty;
+        private string FUygulamaVersiyonu = string.Empty;
         private XmlDocument XMLERPFatura = new XmlDocument();
         private TStringList MStrIslemSonuc = new TStringList();
         private string FHataKoduOzel = "IPTAL";
@@ -146,7 +146,7 @@ namespace PriviRel
         private string hareketBarkodu = string.Empty;
         private string hareketUrunMesajAdi = string.Empty;
         private int hareketDepartmanKodu = 0;
-        private int hareketPluID = 0;
+        private int hareketIslenenSatirSayisi = 0;
         private double hareketBirimFiyat = 0;
         private double hareketSatirINDTutar = 0;
         private double hareketSatirARTTutar = 0;
@@ -312,7 +312,7 @@ namespace PriviRel
             hareketBarkodu = string.Empty;
             hareketUrunMesajAdi = string.Empty;
             hareketDepartmanKodu = 0;
-            hareketPluID = 0;
+            hareketIslenenSatirSayisi = 0;
             hareketBirimFiyat = 0;
             hareketSatirINDTutar = 0;
             hareketSatirARTTutar = 0;
@@ -528,8 +528,8 @@ namespace PriviRel
 
         void MainFormLoad(object sender, EventArgs e)
         {
-            this.FUygulamaGetName = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            this.Text = string.Format("{0} (s{1})", "SELNETEC Melnetro ÖKC Servis", FUygulamaGetName);
+            this.FUygulamaVersiyonu = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            this.Text = string.Format("{0} (s{1})", "SELNETEC Melnetro ÖKC Servis", FUygulamaVersiyonu);
 
             //Kriter Ayarları
             numStartTarihi.Format = DateTimePickerFormat.Custom;
@@ -659,7 +659,7 @@ namespace PriviRel
                             else if (vOkunanKontrolAdi == "SERVIS_BASLIK") ayarServisBaslik = vOkunanKontrolDegeri;
                         }
                     }
-                    this.Text = string.Format("{0} (s{1})", ayarServisBaslik, FUygulamaGetName);
+                    this.Text = string.Format("{0} (s{1})", ayarServisBaslik, FUygulamaVersiyonu);
 
                     // The receipt limit is raised to at least 1400 through MaxDouble.
                     ayarFisLimiti = Utility.Utility.MaxDouble(ayarFisLimiti, 1400);
@@ -807,9 +807,9 @@ namespace PriviRel
                 string vComPort = m_xFloppy.strComPort;
                  
                 System.Diagnostics.FileVersionInfo vFleVersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(prjDosyaYollari.dosyaOKCDLL);
-                genelDLLVersiyonu = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                genelUygulamaVersiyonu = vFleVersionInfo.ProductVersion;
-                string vBaslikMsg = string.Format(" v{0} - DLL v{1}", genelDLLVersiyonu, genelUygulamaVersiyonu);
+                genelUygulamaVersiyonu = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                genelDLLVersiyonu = vFleVersionInfo.ProductVersion;
+                string vBaslikMsg = string.Format(" v{0} - DLL v{1}", genelUygulamaVersiyonu, genelDLLVersiyonu);
                 if (m_xFloppy.bIsFloppyARGEVersion) vBaslikMsg = vBaslikMsg + " [R&D]";
                 if (m_xFloppy.bIsFloppyTubitakVersion) vBaslikMsg = vBaslikMsg + " [Tübitak]";
 
@@ -1456,7 +1456,7 @@ namespace PriviRel
             XMLERPFatura.Save(vSatisKlasoru + string.Format(@"\{0}.xml", Utility.Utility.GetFormatDateFaturaXMLAdi(DateTime.Now)));
         }
 
-        public void FaturaIcinVerileriTamizle()
+        public void FaturaIcinVerileriTemizle()
         {
             this.faturaNewTCKimlikNo = string.Empty;
             this.faturaNewVergiNo = string.Empty;
@@ -1567,14 +1567,14 @@ namespace PriviRel
                     faturaBelgeTipi = 0;
                     this.okcgonderBelgeTipiAna = (int)ENUM_DOCUMENT_TYPE.RECEIPT_DOCUMENT_TYPE;
                     this.okcgonderBelgeTipiAlt = (int)ENUM_SUB_DOCUMENT_TYPE.NO_USE_SUB_DOCUMENT_TYPE;
-                    FaturaIcinVerileriTamizle();
+                    FaturaIcinVerileriTemizle();
                     return true;
                 }
 
                 faturaBelgeTipi = 0;
                 this.okcgonderBelgeTipiAna = (int)ENUM_DOCUMENT_TYPE.RECEIPT_DOCUMENT_TYPE;
                 this.okcgonderBelgeTipiAlt = (int)ENUM_SUB_DOCUMENT_TYPE.NO_USE_SUB_DOCUMENT_TYPE;
-                FaturaIcinVerileriTamizle();
+                FaturaIcinVerileriTemizle();
                 return true;
             }
             catch (Exception)
@@ -1820,7 +1820,7 @@ namespace PriviRel
                     if (hareketBarkodu.Length > 13) hareketBarkodu = hareketBarkodu.Substring(0, 13).Trim();
                     // This counter counts processed lines. It is compared with the declared count
                     // to decide the last batch.
-                    hareketPluID += 1;
+                    hareketIslenenSatirSayisi += 1;
                     SoldItemEntry vSoldItemEntry = new SoldItemEntry();
 
                     vSoldItemEntry.strBarcode = "0";
@@ -1847,7 +1847,7 @@ namespace PriviRel
                     // the running item counter reaches the count declared in the sale header.
                     // Example: with a declared count of 250, sends happen at items 100, 200 and
                     // 250.
-                    if (hareketEklenenUrunSayisi == 100 || (faturaHareketCount > 0 && faturaHareketCount == hareketPluID))
+                    if (hareketEklenenUrunSayisi == 100 || (faturaHareketCount > 0 && faturaHareketCount == hareketIslenenSatirSayisi))
                     {
                         temizleOkcSonSatisGenelVerileri();
                         // The output numbers are preset to -1, so a call that leaves them unset
@@ -2793,19 +2793,19 @@ namespace PriviRel
         #endregion
 
         #region Form Control
-        private bool GetKasiyerBilgisi(int aKayisyerID)
+        private bool GetKasiyerBilgisi(int aKasiyerID)
         {
             try
             {
                 bool aSonuc = false;
                 // Cashier IDs below 1 are not looked up.
-                if (aKayisyerID > 0)
+                if (aKasiyerID > 0)
                 {
                     aSonuc = GetOKCDurumu();
                     if (aSonuc)
                     {
                         CashierEntry vCurrCashier;
-                        aSonuc = m_xFloppy.bGetCashier(aKayisyerID, out vCurrCashier);
+                        aSonuc = m_xFloppy.bGetCashier(aKasiyerID, out vCurrCashier);
                         OKCHataKoduBilgiAyarla();
 
                         if (genelSonucKodu == (int)EN_MESSAGE_RESPONSE.VALUE_ERROR_TERMINAL_IS_IN_EJ_MODE ||
@@ -2813,7 +2813,7 @@ namespace PriviRel
                             )
                         {
                             if (!m_xFloppy.bEnterEjScreen(ayarAktifKasiyerNo, ayarAktifKasiyerPASS, ayarYoneticiPASS)) return false;
-                            aSonuc = m_xFloppy.bGetCashier(aKayisyerID, out vCurrCashier);
+                            aSonuc = m_xFloppy.bGetCashier(aKasiyerID, out vCurrCashier);
                             OKCHataKoduBilgiAyarla();
                         }
 
