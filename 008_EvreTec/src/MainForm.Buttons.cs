@@ -607,7 +607,7 @@ namespace EvreTec
             // Unlike the other buttons this path shows only the generic busy message, without the
             // current operation name.
             if (!FSatisIslemVar && !FGenelIslemVar && FBaglantiDrm)
-                KonrolluSatisIptalTamamla();
+                KontrolluSatisIptalTamamla();
             else MessageBox.Show("Cihaz meşgul veya bağlantı yok! Daha sonra yeniden deneyiniz.");
 		}
 		#endregion

@@ -20,7 +20,7 @@ namespace EvreTec
             try
             {
                 string FHataMesajiResult = "";
-                bool FHataDrm = true;
+                bool vBasarili = true;
                 FBaglantiDrm = false;
                 IslemBaslamaBitirmeAyarlari("BASLA");
                 FIslemBeklemeBitir = false;
@@ -36,33 +36,33 @@ namespace EvreTec
                 if (result != ARStatus.STATUS_SUCCESS)
                 {
                     FHataMesajiResult = string.Format("HATA=Bağlatı=ÖKC Bağlantı işlemi yapılamadı.{0}: {1}", FOKCHataKodu.ToString(), FOKCHataKoduSTR);
-                    FHataDrm = false;
+                    vBasarili = false;
                 }
 
-                // FHataDrm chains the steps. Once one fails, later steps are skipped and
+                // vBasarili chains the steps. Once one fails, later steps are skipped and
                 // FHataMesajiResult keeps the first failure's text.
-                if (FHataDrm)
+                if (vBasarili)
                 {
                     result = GMP3Protocol.addSerialPort(FComPort);
                     OKCHataKoduBilgiAyarla((int)result, false);
                     if (result != ARStatus.STATUS_SUCCESS)
                     {
                         FHataMesajiResult = string.Format("HATA=Bağlatı=Bağlantı işlemi yapılamadı.{0}: {1}", FOKCHataKodu.ToString(), FOKCHataKoduSTR);
-                        FHataDrm = false;
+                        vBasarili = false;
                     }
                 }
-                if (FHataDrm)
+                if (vBasarili)
                 {
                     result = GMP3Protocol.startService();
                     OKCHataKoduBilgiAyarla((int)result, false);
                     if (result != ARStatus.STATUS_SUCCESS)
                     {
                         FHataMesajiResult = string.Format("HATA=Bağlatı=Bağlantı işlemi yapılamadı.{0}: {1}", FOKCHataKodu.ToString(), FOKCHataKoduSTR);
-                        FHataDrm = false;
+                        vBasarili = false;
                     }
 
                 }
-                if (!FHataDrm) { SonucMesajAyarla(true, true, FHataMesajiResult); IslemBaslamaBitirmeAyarlari("BITIR"); return; }
+                if (!vBasarili) { SonucMesajAyarla(true, true, FHataMesajiResult); IslemBaslamaBitirmeAyarlari("BITIR"); return; }
                     FDLLVersion = "";
                     // FDLLVersion is reset first so that it stays empty if the library does not
                     // fill it.

@@ -325,7 +325,7 @@ namespace EvreTec
 			double nAmount = 19.9;
 			int nSection = 1;
 			double nTax = 1.0;
-			string sBacode = "12345678";
+			string sBarcode = "12345678";
 			int lReceiptID = 0;
 			int nPaymentType = 3;
 			int nCurrencyID = 0;
@@ -343,7 +343,7 @@ namespace EvreTec
             nResult = MainForm.controller.createBasket(lReceiptID);
             sResult = MainForm.controller.strerror(nResult);
 
-			itmItem = new Arcelik.Okc.External.Item("KALEM", 1, nTotal, (Arcelik.Okc.External.SectionID)nSection, 0.0, nTax, sBacode, 0);
+			itmItem = new Arcelik.Okc.External.Item("KALEM", 1, nTotal, (Arcelik.Okc.External.SectionID)nSection, 0.0, nTax, sBarcode, 0);
 
             nResult = MainForm.controller.addItem2Basket(lReceiptID, itmItem);
             sResult = MainForm.controller.strerror(nResult);

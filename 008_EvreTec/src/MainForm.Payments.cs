@@ -140,7 +140,7 @@ namespace EvreTec
                 int islem_turu = 0;
                 Decimal KMSBarcode = 0;
                 Decimal OdenenTutar = 0;
-                bool KMSKoduOkunmadiMi = true;
+                bool vOdemeBasarili = true;
                 FBelgeIptalEdilemez = false;
                 MStrPosOdemesi.Text = "";
                 int PosSayac = 0;
@@ -266,17 +266,17 @@ namespace EvreTec
                 #endregion
                 // Card payments go first. Their result decides whether the chain of other payment
                 // types runs at all.
-                if (FErpOdemeKKarti > 0 && KMSKoduOkunmadiMi)
+                if (FErpOdemeKKarti > 0 && vOdemeBasarili)
                 {
                     FOKCOdemeKodu = 3;
-                    KMSKoduOkunmadiMi = MStrKKartiPosOdeme();
+                    vOdemeBasarili = MStrKKartiPosOdeme();
                     lARStatus = controller.queryReceiptStatus(FOKCSatisReceiptID, out FSatisStatus);
                     OKCSatisKoduBilgiAyarla(FSatisStatus.statusCode);
                     OKCHataKoduBilgiAyarla((int)lARStatus, false);
                     // Status 5 after the card step is taken as fully paid, so the later check
                     // skips the other payment types.
                     if (FOKCSatisKodu == 5) FOKCAraToplamOdeme = FErpToplamHAREKET;
-                    if (KMSKoduOkunmadiMi == false)
+                    if (vOdemeBasarili == false)
                     {
                         SonucMesajAyarla(true, true, "HATA=HATA_SOR;MStrKKartiPosOdeme=Pos ödeme işlemi tamamlanamadı.");
                         return false;
@@ -292,87 +292,87 @@ namespace EvreTec
                 // the chain.
                 if (FErpToplamHAREKET > FOKCAraToplamOdeme)
                 {
-                    if (KMSKoduOkunmadiMi && FErpOdemeNakit > 0)
+                    if (vOdemeBasarili && FErpOdemeNakit > 0)
                     {
                         FOKCOdemeKodu = 1;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeNakit);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeNakit);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeCek > 0)
+                    if (vOdemeBasarili && FErpOdemeCek > 0)
                     {
                         FOKCOdemeKodu = 2;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeCek);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeCek);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeKupon > 0)
+                    if (vOdemeBasarili && FErpOdemeKupon > 0)
                     {
                         FOKCOdemeKodu = 4;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeKupon);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeKupon);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeDovizTL > 0)
+                    if (vOdemeBasarili && FErpOdemeDovizTL > 0)
                     {
                         FOKCOdemeKodu = 6;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeDovizTL);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeDovizTL);
                     }
 
-                    if (KMSKoduOkunmadiMi == true && FErpOdemeYemekKarti > 0)
+                    if (vOdemeBasarili == true && FErpOdemeYemekKarti > 0)
                     {
                         FOKCOdemeKodu = 7;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeYemekKarti);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeYemekKarti);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeOdemesiz > 0)
+                    if (vOdemeBasarili && FErpOdemeOdemesiz > 0)
                     {
                         FOKCOdemeKodu = 8;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeOdemesiz);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeOdemesiz);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeIkram > 0)
+                    if (vOdemeBasarili && FErpOdemeIkram > 0)
                     {
                         FOKCOdemeKodu = 9;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeIkram);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeIkram);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeAcikHesap > 0)
+                    if (vOdemeBasarili && FErpOdemeAcikHesap > 0)
                     {
                         FOKCOdemeKodu = 10;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeAcikHesap);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeAcikHesap);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemePuan > 0)
+                    if (vOdemeBasarili && FErpOdemePuan > 0)
                     {
                         FOKCOdemeKodu = 11;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemePuan);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemePuan);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeSanalPos > 0)
+                    if (vOdemeBasarili && FErpOdemeSanalPos > 0)
                     {
                         FOKCOdemeKodu = 12;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeSanalPos);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeSanalPos);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeMobilOdeme > 0)
+                    if (vOdemeBasarili && FErpOdemeMobilOdeme > 0)
                     {
                         FOKCOdemeKodu = 13;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeMobilOdeme);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeMobilOdeme);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeSanalPara > 0)
+                    if (vOdemeBasarili && FErpOdemeSanalPara > 0)
                     {
                         FOKCOdemeKodu = 14;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeSanalPara);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeSanalPara);
                     }
 
-                    if (KMSKoduOkunmadiMi && FErpOdemeYardimKarti > 0)
+                    if (vOdemeBasarili && FErpOdemeYardimKarti > 0)
                     {
                         FOKCOdemeKodu = 15;
-                        KMSKoduOkunmadiMi = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeYardimKarti);
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeYardimKarti);
                     }
                 }
                 // FOKCOdemeKodu still holds the type of the last attempted payment, so the message
                 // names the type that failed.
-                if (KMSKoduOkunmadiMi == false || FOKCSatisKodu == 6)
+                if (vOdemeBasarili == false || FOKCSatisKodu == 6)
                 {
                     string lStrMesaj = "";
                     if (FOKCHataKodu != 0)

@@ -119,7 +119,7 @@ namespace EvreTec
         }
         #region OKC Ödeme Fonksiyonlar
         /// <summary>
-        /// Same flow as KonrolluSatisIptalTamamla, but it does not set FGenelIslemVar first. It
+        /// Same flow as KontrolluSatisIptalTamamla, but it does not set FGenelIslemVar first. It
         /// also writes the payment-changed notice when the method differs.
         /// </summary>
         private bool HaricidenOdemeIslemi()
@@ -228,7 +228,7 @@ namespace EvreTec
             }
         }
 
-        bool KonrolluSatisIptalTamamla()
+        bool KontrolluSatisIptalTamamla()
         {
             // Marks a general operation as running, so TimerSatisTick does not start a new command
             // while the payment or void dialogs are open.
@@ -374,7 +374,7 @@ namespace EvreTec
         }
         #endregion
 
-        void KonrolDegiskenleriSifirla()
+        void KontrolDegiskenleriSifirla()
         {
             FSatisIslemVar = false;
             FGenelIslemVar = false;
@@ -589,7 +589,7 @@ namespace EvreTec
                             if (FIslemKodu == "SATISGONDER" && File.Exists(prjDosyaYollari.dosyaFatura))
                                 File.Delete(prjDosyaYollari.dosyaFatura);
 
-                            KonrolDegiskenleriSifirla();
+                            KontrolDegiskenleriSifirla();
                             timerSatis.Enabled = true;
                         }
 
@@ -604,7 +604,7 @@ namespace EvreTec
                     {
                         SonucMesajAyarla(true, true, "HATA=BAGLANTIYOK=ÖKC bağlantısı yok.");
                         IslemSonrasiTemizlik();
-                        KonrolDegiskenleriSifirla();
+                        KontrolDegiskenleriSifirla();
                         if (MStrSatisLog.Text.Trim() != "")
                             SatisLogKaydi(false, true, "Satış sonrası işlemler tamamlandı.");
                     }
@@ -620,7 +620,7 @@ namespace EvreTec
                 if (FIslemKodu == "SATISGONDER" && File.Exists(prjDosyaYollari.dosyaFatura))
                     File.Delete(prjDosyaYollari.dosyaFatura);
 
-                KonrolDegiskenleriSifirla();
+                KontrolDegiskenleriSifirla();
                 timerSatis.Enabled = true;
             }
         }

@@ -653,12 +653,12 @@ namespace EvreTec
                 // third part, index 2, is what goes to the short status label; with fewer parts
                 // the index throws and the caller sees the exception.
                 string[] data = AMesaj.Trim().Split(FAyracEsit);
-                String vEkrandbKey = data[2];
+                String vKisaMesaj = data[2];
 
                 // Every result message also goes to the sales log list, but it is only written to
                 // disk when SatisLogKaydi is called with aKaydet.
                 MStrSatisLog.Add(AMesaj);
-                KisaMesajAyarla(AGenelEkle, vEkrandbKey);
+                KisaMesajAyarla(AGenelEkle, vKisaMesaj);
                 MStrSonuc.Add(AMesaj);
                 // The result file is rewritten on each call with the whole list, so with ATemizle
                 // false earlier messages stay in the file.

@@ -1051,11 +1051,11 @@ namespace EvreTec
                 this.FIslemKodu = "";
                 if (File.Exists(prjDosyaYollari.dosyaIslemKodu))
                 {
-                    VCLClasses.TStringList FIslemKodu = new VCLClasses.TStringList();
-                    FIslemKodu.LoadFromFile(prjDosyaYollari.dosyaIslemKodu);
-                    if (FIslemKodu.Count > 0)
+                    VCLClasses.TStringList slIslemKodu = new VCLClasses.TStringList();
+                    slIslemKodu.LoadFromFile(prjDosyaYollari.dosyaIslemKodu);
+                    if (slIslemKodu.Count > 0)
                     {
-                        this.FIslemKodu = FIslemKodu[0].Trim();
+                        this.FIslemKodu = slIslemKodu[0].Trim();
                     }
                     if (this.FIslemKodu == "")
                     {
@@ -2390,7 +2390,7 @@ namespace EvreTec
         /// Lets the user finish or drop a pending basket by hand. An extra payment resends the
         /// basket carrying only that payment. A cancel choice, or no payment, voids the document.
         /// </summary>
-        private Boolean KonrolluSatisIptalTamamla()
+        private Boolean KontrolluSatisIptalTamamla()
         {
             this.FGenelIslemVar = true;
             try
@@ -2470,7 +2470,7 @@ namespace EvreTec
             }
             return true;
         }
-        private void KonrolDegiskenleriSifirla()
+        private void KontrolDegiskenleriSifirla()
         {
             this.FSatisIslemVar = false;
             this.FGenelIslemVar = false;
@@ -2529,11 +2529,11 @@ namespace EvreTec
                             // BELGEBASLAT void that basket themselves below.
                             if (FIslemKodu != "BELGEIPTAL" && FIslemKodu != "BELGEBASLAT" && BasketTamamlanmayiBekliyor())
                             {
-                                var odemeForm = new FBilgiEkrani();
-                                odemeForm.IslemTipi = 1;
-                                odemeForm.OdemeIlkIslemleri();
+                                var bilgiForm = new FBilgiEkrani();
+                                bilgiForm.IslemTipi = 1;
+                                bilgiForm.OdemeIlkIslemleri();
                                 this.UygulamaGizleGoster(1);
-                                if (odemeForm.ShowDialog(this) == DialogResult.OK)
+                                if (bilgiForm.ShowDialog(this) == DialogResult.OK)
                                 {
                                     if (OKCSatisDurumuKontrolu("Bilgi ekranı sonrası") == false)
                                     {
@@ -2649,7 +2649,7 @@ namespace EvreTec
                                 File.Delete(prjDosyaYollari.dosyaFatura);
                             }
                         }
-                        KonrolDegiskenleriSifirla();
+                        KontrolDegiskenleriSifirla();
                         timerSatis.Enabled = true;
                     }
                 }
@@ -2657,7 +2657,7 @@ namespace EvreTec
                 {
                     this.SonucMesajAyarla(true, true, "HATA=BAGLANTIYOK=ÖKC bağlantısı yok.");
                     this.IslemSonrasiTemizlik();
-                    KonrolDegiskenleriSifirla();
+                    KontrolDegiskenleriSifirla();
                     if (this.MStrSatisLog.Text.Trim() != "")
                     {
                         this.SatisLogKaydi(false, true, "Satış sonrası işlemler tamamlandı.");
@@ -2680,7 +2680,7 @@ namespace EvreTec
                         File.Delete(prjDosyaYollari.dosyaFatura);
                     }
                 }
-                KonrolDegiskenleriSifirla();
+                KontrolDegiskenleriSifirla();
                 this.timerSatis.Enabled = true;
             }
         }
@@ -2895,7 +2895,7 @@ namespace EvreTec
         {
             if ((this.FSatisIslemVar == false) && (this.FGenelIslemVar == false) && (this.FBaglantiDrm == true))
             {
-                this.KonrolluSatisIptalTamamla();
+                this.KontrolluSatisIptalTamamla();
             }
             else
             {
