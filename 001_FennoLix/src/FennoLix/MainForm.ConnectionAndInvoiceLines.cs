@@ -877,7 +877,7 @@ namespace FennoLix
 
                 case OdemeTipi.KrediliPos:
                     oh.OdemeTutar = odeme.KrediliOdeme.OdemeTutar;
-                    oh.TusNo = (byte)odeme.KrediliOdeme.TusNo;
+                    oh.TusNo = odeme.KrediliOdeme.TusNo;
                     oh.OdemeAdi = Utility.GetOKCOdemeKoduAdi(oh.TusNo);
                     break;
 

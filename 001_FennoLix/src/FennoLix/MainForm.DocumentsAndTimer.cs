@@ -127,11 +127,9 @@ namespace FennoLix
             if (resp.OkcResponse != null && resp.OkcResponse.Basarili)
             {
                 var okcresp = resp.OkcResponse;
-                // ZNo, BelgeNo and EKUNo are narrowed to int by explicit casts; a device value
-                // outside the int range would be truncated rather than rejected.
-                aktifBelge.ZNo = (int)okcresp.ZNo;
-                aktifBelge.BelgeNo = (int)okcresp.BelgeNo;
-                aktifBelge.EkuNo = (int)okcresp.EKUNo;
+                aktifBelge.ZNo = okcresp.ZNo;
+                aktifBelge.BelgeNo = okcresp.BelgeNo;
+                aktifBelge.EkuNo = okcresp.EKUNo;
                 aktifBelge.Toplam = okcresp.Toplam;
                 aktifBelge.Matrah = okcresp.Matrah;
                 aktifBelge.Kdv = okcresp.Kdv;

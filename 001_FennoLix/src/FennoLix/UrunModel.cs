@@ -397,7 +397,7 @@ namespace FennoLix
             list.Add(new UrunModel("8690578170032", 9832, "8690578170032", "ADET", "PERMATIK 5LI POSET", 2.50m));
             list.Add(new UrunModel("8014260296865", 9833, "8014260296865", "ADET", "PERMATIK 10LU POSET", 4.85m));
             list.Add(new UrunModel("8693495020442", 9838, "8693495020442", "ADET", "COLG.DIS FIR.COCUK", 1.19m));
-            // The highest price in the list, 180.00. The lowest is 0.08 (line 535). The m suffix
+            // The highest price in the list, 180.00. The lowest is 0.08. The m suffix
             // keeps every price an exact decimal.
             list.Add(new UrunModel("5413149600003", 9841, "5413149600003", "ADET", "ACE 2.2 KG KIR ESINTI", 180.00m));
             list.Add(new UrunModel("8695876020300", 9844, "8695876020300", "ADET", "PEYMAN 190GR AYCEKIR", 1.65m));

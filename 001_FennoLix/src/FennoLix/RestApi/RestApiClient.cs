@@ -202,7 +202,7 @@ namespace FennoLix.RestApi
                 }
             }
             // Added after the body so the event handler sees the finished message.
-            requestMessage.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            requestMessage.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(ContentType.JSON));
 
 
             OnBeforeExecuteHandler?.Invoke(HttpClient, new BeforeExecuteEventArgs
@@ -340,7 +340,7 @@ namespace FennoLix.RestApi
                 }
             }
 
-            requestMessage.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            requestMessage.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(ContentType.JSON));
 
             OnBeforeExecuteHandler?.Invoke(HttpClient, new BeforeExecuteEventArgs
             {
