@@ -77,7 +77,7 @@ namespace DalmeZo
                         response = new CPResponse(Printer.RefundEFTPayment(int.Parse(editAcquierIdIade.Text)));
 
                     SonucveCihazDurumuAyarla(response.ErrorCode, response.StatusCode);
-                    if (FHataKodu != 0)
+                    if (FHataKodu != (int)Hatalar.htYok)
                     {
                         MessageBox.Show(string.Format("EFT (Pos) iade işlemi yapılamadı. {0}: {1}", FHataKodu.ToString(), FHataKoduSTR));
                         return;
@@ -102,7 +102,7 @@ namespace DalmeZo
                 {
                     CPResponse response = new CPResponse(Printer.CheckPrinterStatus());
                     SonucveCihazDurumuAyarla(response.ErrorCode, response.StatusCode);
-                    if (FHataKodu != 0)
+                    if (FHataKodu != (int)Hatalar.htYok)
                     {
                         MessageBox.Show(string.Format("Cihaz durumu alınamadı. {0}: {1}", FHataKodu.ToString(), FHataKoduSTR));
                         return;
@@ -149,7 +149,7 @@ namespace DalmeZo
                             SonucveCihazDurumuAyarla(response.ErrorCode, 0);
                         }
 
-                        if (FHataKodu == 0)
+                        if (FHataKodu == (int)Hatalar.htYok)
                         {
                             AraToplamHesapla();
                             if (!BelgeFisFaturaIptalEt(20000, false, false))
@@ -217,7 +217,7 @@ namespace DalmeZo
 
                     SonucveCihazDurumuAyarla(response.ErrorCode, response.StatusCode);
 
-                    if (FHataKodu != 0)
+                    if (FHataKodu != (int)Hatalar.htYok)
                     {
                         MessageBox.Show(string.Format("Nakit {0} işlemi yapılamadı. {1}: {2}", ANakitGirisCikisStr, FHataKodu.ToString(), FHataKoduSTR));
                         return;

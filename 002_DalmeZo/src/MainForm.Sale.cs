@@ -806,7 +806,7 @@ namespace DalmeZo
                     KisaMesajAyarla(true,"Cihaz bağlantısı bekleniyor");
                     Thread BaglantiBeklemeMesajiTask = new Thread(BaglantiBeklemeMesaji);
                     BaglantiBeklemeMesajiTask.Start();
-                    if (FBaglantiTipi == 2)
+                    if (FBaglantiTipi == (int)BaglantiTipi.bttKablo)
                     {
                         comboComPort.Items.Clear();
                         comboComPort.Items.AddRange(SerialPort.GetPortNames());
@@ -833,7 +833,7 @@ namespace DalmeZo
                             if (sayac < 4)
                             {
                                 sayac = sayac + 1;
-                                if (FBaglantiTipi == 2) Connection = new SerialConnection(FComPort, FBaudRate);
+                                if (FBaglantiTipi == (int)BaglantiTipi.bttKablo) Connection = new SerialConnection(FComPort, FBaudRate);
                                 else Connection = new TCPConnection(FIPNo, FPortNo);
                                 Connection.Open();
                                 MatchExDevice();
