@@ -1532,7 +1532,7 @@ namespace inPosM120
         {
             try
             {
-                InposExtError ERt = InposExt.AddPayment((PaymentType)( (int)AOdemeKodu), AOdemeTutari);
+                InposExtError ERt = InposExt.AddPayment((PaymentType)AOdemeKodu, AOdemeTutari);
                 FHataKodu = (Int32)ERt;
                 FHataKoduSTR = GetHataDurumMesaji(FHataKodu);
                 // Code 0 is sent and labelled as card and code 1 as cash. This matches the calls
@@ -1634,10 +1634,10 @@ namespace inPosM120
                     ABlBankaKodu = 0; AOdemeKullaniciMesaji = "";
 
                     if (node["ISLEM_TURU"] != null)
-                        AOdemekodu = (UInt16)StrToUInt16Def(node["ISLEM_TURU"].InnerText.ToString(),0);
+                        AOdemekodu = StrToUInt16Def(node["ISLEM_TURU"].InnerText.ToString(),0);
                 
                     if (node["BLBNHSKODU"] != null)
-                        ABlBankaKodu = (UInt64)StrToUInt64Def(node["BLBNHSKODU"].InnerText.ToString(),0);
+                        ABlBankaKodu = StrToUInt64Def(node["BLBNHSKODU"].InnerText.ToString(),0);
                 
                     if (node["POS_DETAY"] != null)
                         AOdemeKullaniciMesaji = node["POS_DETAY"].InnerText.ToString();
