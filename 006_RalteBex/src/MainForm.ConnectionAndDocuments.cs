@@ -34,7 +34,7 @@ namespace RalteBex
             ST_GMP_PAIR_RESP PairingInfoOUT = new ST_GMP_PAIR_RESP();
             // Pairing waits up to 10000 ms. A nonzero result is reported, but only 0xF000 stops
             // the sequence; other codes fall through and the remaining reads still run.
-            FSonucKodu = Json_GMPSmartDLL.FP3_StartPairingInit(CurrentInterface, ref PairingInfoIN, ref PairingInfoOUT, 10000);
+            FSonucKodu = Json_GMPSmartDLL.FP3_StartPairingInit(CurrentInterface, ref PairingInfoIN, ref PairingInfoOUT, Globals.WAIT_TIMEOUT);
             if (FSonucKodu != 0)
             {
                 HataKoduDurumuAyarla(FSonucKodu, true);
@@ -164,7 +164,7 @@ namespace RalteBex
             for (int i = 0; i < MessageBuffer.Length; i++)
                 MessageBuffer[i] = 0xFF;
             UInt64 Handle = 0;
-            FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, MessageBuffer, MessageBuffer.Length, null, 0, null, 0, 10000);
+            FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, MessageBuffer, MessageBuffer.Length, null, 0, null, 0, Globals.WAIT_TIMEOUT);
             if (FSonucKodu != 0)
             {
                 HataKoduDurumuAyarla(FSonucKodu, true);
@@ -188,7 +188,7 @@ namespace RalteBex
                 // unique id and active handle are cleared so the next HandleAc starts a new
                 // transaction.
                 UInt64 TransHandle = GetTransactionHandle(CurrentInterface);
-                FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, TransHandle, 10000);
+                FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, TransHandle, Globals.WAIT_TIMEOUT);
                 ClearTransactionUniqueId(CurrentInterface);
                 ActiveTransactionHandle = 0;
             }
@@ -592,7 +592,7 @@ namespace RalteBex
             UInt64 TransHandle = GetTransactionHandle(CurrentInterface);
             if (TransHandle == 0)
             {
-                FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, 10000);
+                FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, Globals.WAIT_TIMEOUT);
                 ActiveTransactionHandle = Handle;
                 // Any result other than success or an open receipt with payments fails the start.
                 if (FSonucKodu != 0 && FSonucKodu != 0x820 && FSonucKodu != 0x90D)
@@ -610,7 +610,7 @@ namespace RalteBex
                         SonucMesajAyarla(true, true, "HATA=Belge İptal=En az bir ödemesi yapılmış satış ipal edilemedi.");
                         return 0;
                     }
-                    FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, 10000);
+                    FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, Globals.WAIT_TIMEOUT);
                     ActiveTransactionHandle = Handle;
                     if (FSonucKodu != 0)
                     {
@@ -628,7 +628,7 @@ namespace RalteBex
                 if (FSonucKodu != 0)
                 {
                     TransHandle = GetTransactionHandle(CurrentInterface);
-                    FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, TransHandle, 10000);
+                    FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, TransHandle, Globals.WAIT_TIMEOUT);
                     if (FSonucKodu != 0)
                     {
                         HataKoduDurumuAyarla(FSonucKodu);
@@ -658,7 +658,7 @@ namespace RalteBex
             if (TransHandle == 0)
             {
                 UInt64 Handle = 0;
-                FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, 10000);
+                FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref Handle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, Globals.WAIT_TIMEOUT);
                 if (FSonucKodu != 0)
                 {
                     HataKoduDurumuAyarla(FSonucKodu, true);
@@ -668,7 +668,7 @@ namespace RalteBex
                 ActiveTransactionHandle = Handle;
                 // Option flags 0x7 are set only when a new transaction had to be started here.
                 // Non-0xF000 errors still return true.
-                FSonucKodu = GMPSmartDLL.FP3_OptionFlags(CurrentInterface, GetTransactionHandle(CurrentInterface), ref extOptionFlags, 0x7, 0, 10000);
+                FSonucKodu = GMPSmartDLL.FP3_OptionFlags(CurrentInterface, GetTransactionHandle(CurrentInterface), ref extOptionFlags, 0x7, 0, Globals.WAIT_TIMEOUT);
                 if (FSonucKodu != 0)
                 {
                     HataKoduDurumuAyarla(FSonucKodu, true);
@@ -742,7 +742,7 @@ namespace RalteBex
             GetTransactionHandleAyarla();
 
 
-            FSonucKodu = Json_GMPSmartDLL.FP3_SetInvoice(CurrentInterface, GetTransactionHandle(CurrentInterface), ref Fatura, ref OKCCevap, 10000);
+            FSonucKodu = Json_GMPSmartDLL.FP3_SetInvoice(CurrentInterface, GetTransactionHandle(CurrentInterface), ref Fatura, ref OKCCevap, Globals.WAIT_TIMEOUT);
 
             if (FSonucKodu != 0)
             {
@@ -751,7 +751,7 @@ namespace RalteBex
                 return false;
             }
 
-            FSonucKodu = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), TTicketType.TInvoice, 10000);
+            FSonucKodu = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), TTicketType.TInvoice, Globals.WAIT_TIMEOUT);
 
             // 0x81E is accepted as success, as it is for receipts.
             if (FSonucKodu == 0 || FSonucKodu == 0x81E) return true;
@@ -798,7 +798,7 @@ namespace RalteBex
             if (GMPSmartDLL.FiscalPrinter_GetHandle() == 0)
                 return true;
 
-            FSonucKodu = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), (TTicketType)ayirmaNo, 10000);
+            FSonucKodu = GMPSmartDLL.FP3_TicketHeader(CurrentInterface, GetTransactionHandle(CurrentInterface), (TTicketType)ayirmaNo, Globals.WAIT_TIMEOUT);
 
             if (FSonucKodu == 0 || FSonucKodu == 0x81E) return true;
 
@@ -869,7 +869,7 @@ namespace RalteBex
             if (aOdemeIslemi)
                 FHataKoduOzel = "HATA_SOR;IPTAL;han";
             ST_TICKET OKCCevap = new ST_TICKET();
-            FSonucKodu = Json_GMPSmartDLL.FP3_VoidAll(CurrentInterface, GetTransactionHandle(CurrentInterface), ref OKCCevap, 10000);
+            FSonucKodu = Json_GMPSmartDLL.FP3_VoidAll(CurrentInterface, GetTransactionHandle(CurrentInterface), ref OKCCevap, Globals.WAIT_TIMEOUT);
             if (FSonucKodu == 0xF007)
             {
                 int fIptalCount = 0;
@@ -897,7 +897,7 @@ namespace RalteBex
             // The unique id and active handle are cleared even when the close fails, so the next
             // start opens a new transaction.
             UInt64 TransHandle = GetTransactionHandle(CurrentInterface);
-            FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, TransHandle, 10000);
+            FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, TransHandle, Globals.WAIT_TIMEOUT);
             ClearTransactionUniqueId(CurrentInterface);
             ActiveTransactionHandle = 0;
 

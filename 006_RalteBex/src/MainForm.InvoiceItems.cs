@@ -621,7 +621,7 @@ namespace RalteBex
             try
             {
                 ulong xTransactionHandle = 0;
-                FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref xTransactionHandle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, 10000);
+                FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref xTransactionHandle, isBackground, GetUniqueIdByInterface(CurrentInterface), 24, null, 0, null, 0, Globals.WAIT_TIMEOUT);
                 ActiveTransactionHandle = xTransactionHandle;
                 return FSonucKodu;
             }
@@ -647,13 +647,13 @@ namespace RalteBex
 
                 // Result 2317 from the option-flags call makes this method start a new transaction
                 // and use its handle. If that start fails, an open sale is reported.
-                FSonucKodu = GMPSmartDLL.FP3_OptionFlags(CurrentInterface, GetTransactionHandle(CurrentInterface), ref newhandle, 7, 0, 10000);
+                FSonucKodu = GMPSmartDLL.FP3_OptionFlags(CurrentInterface, GetTransactionHandle(CurrentInterface), ref newhandle, 7, 0, Globals.WAIT_TIMEOUT);
                 if (FSonucKodu == 2317)
                 {
                     if (GuncelHandleAyarla() != 0) return true;
                 }
 
-                FSonucKodu = Json_GMPSmartDLL.FP3_GetTicket(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, 10000);
+                FSonucKodu = Json_GMPSmartDLL.FP3_GetTicket(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, Globals.WAIT_TIMEOUT);
                 // Result 2341 is treated as "no pending receipt" rather than as an error. Any
                 // other failure except 0xF000 is reported as an open sale, so the caller does not
                 // start a new one.
@@ -720,12 +720,12 @@ namespace RalteBex
                     ulong newhandle = 0;
                     ulong Subtotaltrx = 0;
 
-                    FSonucKodu = GMPSmartDLL.FP3_OptionFlags(CurrentInterface, GetTransactionHandle(CurrentInterface), ref newhandle, 7, 0, 10000);
+                    FSonucKodu = GMPSmartDLL.FP3_OptionFlags(CurrentInterface, GetTransactionHandle(CurrentInterface), ref newhandle, 7, 0, Globals.WAIT_TIMEOUT);
                     if (FSonucKodu == 2317)
                     {
                         if (GuncelHandleAyarla() != 0) return false;
                     }
-                    FSonucKodu = Json_GMPSmartDLL.FP3_GetTicket(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, 10000);
+                    FSonucKodu = Json_GMPSmartDLL.FP3_GetTicket(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, Globals.WAIT_TIMEOUT);
                     if (FSonucKodu != 0 && FSonucKodu != 2341)
                     {
                         HataKoduDurumuAyarla(FSonucKodu, true);
@@ -779,7 +779,7 @@ namespace RalteBex
                 var stTicket = new ST_TICKET();
                 FOKCAraToplamFis = 0;
 
-                FSonucKodu = Json_GMPSmartDLL.FP3_Pretotal(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, 10000);
+                FSonucKodu = Json_GMPSmartDLL.FP3_Pretotal(CurrentInterface, GetTransactionHandle(CurrentInterface), ref stTicket, Globals.WAIT_TIMEOUT);
                 if (FSonucKodu != 0 && FSonucKodu != 2341)
                 {
                     HataKoduDurumuAyarla(FSonucKodu, true);

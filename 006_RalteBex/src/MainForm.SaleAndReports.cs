@@ -30,14 +30,14 @@ namespace RalteBex
                 FSonucKodu = GMPSmartDLL.FP3_PrintTotalsAndPayments(CurrentInterface, GetTransactionHandle(CurrentInterface), Globals.WAIT_TIMEOUT);
                 if ((FSonucKodu != 0) && !AHariciFisTamamla)
                 {
-                    HataKoduDurumuAyarla((uint)FSonucKodu);
+                    HataKoduDurumuAyarla(FSonucKodu);
                     return false;
                 }
                 
                 FSonucKodu = GMPSmartDLL.FP3_PrintBeforeMF(CurrentInterface, GetTransactionHandle(CurrentInterface), Globals.WAIT_TIMEOUT);
                 if ((FSonucKodu != 0) && !AHariciFisTamamla)
                 {
-                    HataKoduDurumuAyarla((uint)FSonucKodu);
+                    HataKoduDurumuAyarla(FSonucKodu);
                     return false;
                 }
                 // Printing the MF line gets ten times the normal wait, the longest single step of
@@ -49,7 +49,7 @@ namespace RalteBex
                 if ((FSonucKodu == 61443) && !AHariciFisTamamla)
                 {
                     FSonucKodu = 32;
-                    HataKoduDurumuAyarla((uint)FSonucKodu, false);
+                    HataKoduDurumuAyarla(FSonucKodu, false);
                     FPTHandle = GetTransactionHandle(CurrentInterface);
                     FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, FPTHandle, Globals.WAIT_TIMEOUT);
                     // The active handle is cleared whatever FP3_Close returned, so the next sale
@@ -61,7 +61,7 @@ namespace RalteBex
                 }
                 if ((FSonucKodu != 0) && !AHariciFisTamamla)
                 {
-                    HataKoduDurumuAyarla((uint)FSonucKodu);
+                    HataKoduDurumuAyarla(FSonucKodu);
                     return false;
                 }
                 // 2080 counts as a success here as well as 0. In external mode every result
@@ -74,7 +74,7 @@ namespace RalteBex
                     if ((FCekmeceDrm == 1) && (FSonucKodu != 2080) && (FSonucKodu != 61440) && (FSonucKodu != 61468)) CekmeceAc();
                     FPTHandle = GetTransactionHandle(CurrentInterface);
                     FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, FPTHandle, Globals.WAIT_TIMEOUT);
-                    HataKoduDurumuAyarla((uint)FSonucKodu);
+                    HataKoduDurumuAyarla(FSonucKodu);
                     // In external mode a failed close still clears the handle and returns true, so
                     // a caller cannot tell the close failed.
                     if (FSonucKodu != 0 && !AHariciFisTamamla)
@@ -87,7 +87,7 @@ namespace RalteBex
                 }
                 else
                 {
-                    HataKoduDurumuAyarla((uint)FSonucKodu, false);
+                    HataKoduDurumuAyarla(FSonucKodu, false);
                     if (AHariciFisTamamla == false)
                         SonucMesajAyarla(true, true, string.Format("HATA=Belge Tamamlama={0} tamamlanamadı. {1}: {2}", GetBelgeTipiAciklama(FErpBelgeTipi), FSonucKodu.ToString(), FSonucKoduSTR));
                     return false;
@@ -159,7 +159,7 @@ namespace RalteBex
                 {
                     FSonucKodu = GMPSmartDLL.FP3_FunctionCashierLogin(CurrentInterface, FErpKasiyerID, FErpKasiyerSifreNormal);
                     if (FSonucKodu == 0) return true;
-                    HataKoduDurumuAyarla((uint)FSonucKodu, false);
+                    HataKoduDurumuAyarla(FSonucKodu, false);
                     SonucMesajAyarla(true, true, string.Format("HATA=Kasiyer=Kasiyer girişi yapılamadı. Lütfen cihazdan giriş yapınız. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));
                     return false;
                 }
@@ -254,7 +254,7 @@ namespace RalteBex
                 }
                 else
                 {
-                    HataKoduDurumuAyarla((uint)FSonucKodu, false);
+                    HataKoduDurumuAyarla(FSonucKodu, false);
                     SonucMesajAyarla(true, true, string.Format("HATA=Banka Listesi=Banka Listesi alınamadı. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));
                     FGenelIslemVar = false;
                     return false;
@@ -315,7 +315,7 @@ namespace RalteBex
                 }
                 else
                 {
-                    HataKoduDurumuAyarla((uint)FSonucKodu, false);
+                    HataKoduDurumuAyarla(FSonucKodu, false);
                     SonucMesajAyarla(true, true, string.Format("HATA=Y.Kartı Listesi=Y.Kartı Listesi alınamadı. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));
                     FGenelIslemVar = false;
                     return false;
@@ -593,7 +593,7 @@ namespace RalteBex
                         }
                         else
                         {
-                            HataKoduDurumuAyarla((uint)FSonucKodu, false);
+                            HataKoduDurumuAyarla(FSonucKodu, false);
                             System.Windows.Forms.MessageBox.Show(string.Format("{0} isteği başarısız olmuştur. {1}: {2}", GetFonksiyonBaslik(FFonksIslemKodu), FSonucKodu.ToString(), FSonucKoduSTR));
                             return false;
                         }
@@ -784,7 +784,7 @@ namespace RalteBex
 				};
 				if (FSonucKodu != 0)
 				{
-					HataKoduDurumuAyarla((uint)FSonucKodu, false);
+					HataKoduDurumuAyarla(FSonucKodu, false);
 					if (FBagimsizFisIptali==false)
 					  SonucMesajAyarla(true, true, string.Format("HATA=Ödeme İptali=Ödeme işlem iptalı yapılamıyor. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));
 					return 9;
@@ -814,7 +814,7 @@ namespace RalteBex
             FSonucKodu = Json_GMPSmartDLL.FP3_VoidPayment(CurrentInterface, GetTransactionHandle(CurrentInterface), (ushort)(FOdemeIndex - 1), ref stTicket, Globals.WAIT_TIMEOUT*10);
             if (FSonucKodu == 2009)
             {
-                HataKoduDurumuAyarla((uint)FSonucKodu, false);
+                HataKoduDurumuAyarla(FSonucKodu, false);
                 if (FBagimsizFisIptali==false)         
                     SonucMesajAyarla(true, true, string.Format("HATA=Ödeme İptali=Geçersiz ödeme indeksi. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));
             	return 9;
@@ -823,7 +823,7 @@ namespace RalteBex
             else
             if (FSonucKodu != 0)
             {
-                HataKoduDurumuAyarla((uint)FSonucKodu, false);
+                HataKoduDurumuAyarla(FSonucKodu, false);
                 if (FBagimsizFisIptali==false)
                     SonucMesajAyarla(true, true, string.Format("HATA=Ödeme İptali=Ödeme işlem iptalı yapılamıyor. {0}: {1}", FSonucKodu.ToString(), FSonucKoduSTR));
                 return 9;

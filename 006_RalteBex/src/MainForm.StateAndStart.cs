@@ -721,7 +721,7 @@ namespace RalteBex
 
                 // A nonzero FSonucKodu means the exchange failed. In that case echoVal is not
                 // parsed.
-                FSonucKodu = Json_GMPSmartDLL.FP3_Echo(CurrentInterface, ref echoVal, (uint)10000);
+                FSonucKodu = Json_GMPSmartDLL.FP3_Echo(CurrentInterface, ref echoVal, Globals.WAIT_TIMEOUT);
 
                 if (FSonucKodu == 0)
                 {

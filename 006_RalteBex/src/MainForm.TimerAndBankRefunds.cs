@@ -28,7 +28,7 @@ namespace RalteBex
                     UInt64 pTransactionHandle = 0;
                     // Start a new transaction
                     FSonucKodu = GMPSmartDLL.FP3_Start(CurrentInterface, ref pTransactionHandle, isBackground, GetUniqueIdByInterface(CurrentInterface),
-                          0x18, null, 0, null, 0, 10000);
+                          0x18, null, 0, null, 0, Globals.WAIT_TIMEOUT);
                     // FP3_Start is always attempted first; a dropped link is checked before the
                     // result code, because a code read after a disconnect says nothing about a
                     // pending receipt.
@@ -65,7 +65,7 @@ namespace RalteBex
                         // device currently reports.
                         pTransactionHandle = GetTransactionHandle(CurrentInterface);
 
-                        FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, pTransactionHandle, 10000);
+                        FSonucKodu = GMPSmartDLL.FP3_Close(CurrentInterface, pTransactionHandle, Globals.WAIT_TIMEOUT);
                         if (FSonucKodu != 0)
                         {
                             HataKoduDurumuAyarla(FSonucKodu, false);

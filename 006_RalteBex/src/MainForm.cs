@@ -142,7 +142,7 @@ namespace RalteBex
 		
 		public void StringToByteArray(String s, Byte[] Out_byteArr, ref int Out_byteArrLen)
 		{
-			Byte[] byteArr = new Byte[(Int32)(s.Length/2)];
+			Byte[] byteArr = new Byte[s.Length/2];
 			for (int index=0; index<byteArr.Length; index++)
 			{
 				String ss = s.Substring(index*2, 2);
@@ -163,7 +163,7 @@ namespace RalteBex
 		//-
 		public static void ConvertStringToHexArray(String s, ref Byte[] Out_byteArr, int byteArrLen)
 		{
-			Byte[] byteArr = new Byte[(Int32)(s.Length/2)];
+			Byte[] byteArr = new Byte[s.Length/2];
 			for (int index=0; index<byteArr.Length; index++)
 			{
 				String ss = s.Substring(index*2, 2);
@@ -208,7 +208,7 @@ namespace RalteBex
    		//-
    		public void StringToByteArray_Rev(String s, Byte[] Out_byteArr, ref int Out_byteArrLen)
 		{
-			Byte[] byteArr = new Byte[(Int32)(s.Length/2)];
+			Byte[] byteArr = new Byte[s.Length/2];
 			for (int index=0; index<byteArr.Length; index++)
 			{
 				String ss = s.Substring(index*2, 2);
