@@ -301,7 +301,7 @@ namespace EvreTec
                 FHataDurumu = FHataDurumu.Replace("\n ", " ");
                 FHataDurumu = FHataDurumu.Replace("\n", " ");
                 if (FHataDurumu.Trim() == "")
-                    FHataDurumu = GetHataKoduAciklamasi((int)AMesajKodu);
+                    FHataDurumu = GetHataKoduAciklamasi(AMesajKodu);
                 // Code 0 is always shown as "İşlem başarılı", whatever text the library gave.
                 if (AMesajKodu == 0) FHataDurumu = "İşlem başarılı";
                 return FHataDurumu;

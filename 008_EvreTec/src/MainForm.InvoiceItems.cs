@@ -71,9 +71,7 @@ namespace EvreTec
 						}
 						this.FBelgeIptalEdildi = true;
 						this.FGenelIslemVar = false;
-						bool result;
-						result = true;
-						return result;
+						return true;
 					}
 
                     //kapatilmadi
@@ -87,9 +85,7 @@ namespace EvreTec
                     }
                     return false;
 				}
-				bool result2;
-				result2 = true;
-				return result2;
+				return true;
 			}
 			catch (Exception ex)
 			{
@@ -136,9 +132,7 @@ namespace EvreTec
                         return result;
                     }
 				}
-				bool result4;
-				result4 = true;
-				result = result4;
+				result = true;
 			}
 			catch (Exception ex)
 			{
