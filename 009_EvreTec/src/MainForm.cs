@@ -553,7 +553,7 @@ namespace EvreTec
             Decimal decFormun = 0;
             if (AValue > 0)
             {
-                decFormun = (Decimal)(AValue / Math.Max(ABolen, 1));
+                decFormun = AValue / Math.Max(ABolen, 1);
             }
             return decFormun;
         }
@@ -1647,7 +1647,7 @@ namespace EvreTec
                     {
                         FErpToplamHAREKET += Math.Round((FOKCBirimFiyat * FOKCMiktari) - FOKCIndTutari, 2);
                     }
-                    FOKCPluKisimNo = Convert.ToInt32(FErpKisimKodu);
+                    FOKCPluKisimNo = FErpKisimKodu;
                     // When the settings turn SCT off, any SCT flag from the ERP is ignored and
                     // names are printed without the prefix.
                     if(FAyarOtvDurumu == 0)
