@@ -113,8 +113,8 @@ namespace EvreTec
             }
             catch (Exception)
             {
-                // Any exception from the device library is reported as a plain failure without an
-                // error code update.
+                // Any exception from the device library is reported as a general failure (-1).
+                FOKCHataKodu = -1;
                 return false;
             }
         }

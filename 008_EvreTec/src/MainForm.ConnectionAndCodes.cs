@@ -88,10 +88,12 @@ namespace EvreTec
         {
             int count = 0;
             timer = new System.Timers.Timer();
+            timer.SynchronizingObject = this;
 
-            // Runs on a thread-pool thread once a second. count is captured by the lambda, so it
-            // survives between ticks. Ticks 0 to 60 poll, so the timeout fires after about 61
-            // seconds unpaired. On timeout the timer is only disabled and not disposed.
+            // Runs once a second on the form's thread, so ticks do not overlap and may set the
+            // status label. count is captured by the lambda, so it survives between ticks. Ticks
+            // 0 to 60 poll, so the timeout fires after about 61 seconds unpaired. On timeout the
+            // timer is only disabled and not disposed.
             timer.Elapsed += (sender, e) =>
             {
                 if (GMP3Protocol.isDevicePaired(FCihazSeriNo))

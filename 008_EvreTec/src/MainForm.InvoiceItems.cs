@@ -706,7 +706,8 @@ namespace EvreTec
                     EslestirmelerStrList.LoadFromFile(MainForm.prjDosyaYollari.dosyaEslestirmeler);
                     // Settings lines are comma-separated and NUL characters are stripped first.
                     // Only rows with code "03" are payment mappings: field 2 is the operation
-                    // code, 4 the bank code, 6 the description, and 3 the device payment code.
+                    // code, 4 the bank code, 6 the description, 3 the device payment code and 7
+                    // the instalment count.
                     for (int i = 0; i < EslestirmelerStrList.Count; i++)
                     {
                         sSatir = EslestirmelerStrList[i];
@@ -725,7 +726,7 @@ namespace EvreTec
                                 if (nIslemKodu == nErpIslemKodu && nBlBankaKodu == nErpBlBankaKodu && sAciklama == sErpPosTanimi.Trim())
                                 {
                                     this.FOKCOdemeKodu = this.StrToIntDef(sSatir.Trim().Split(FAyracVirgul)[3], 0);
-                                    this.FErpTaksitSayisi = this.StrToIntDef(sSatir.Trim().Split(FAyracVirgul)[6], 0);
+                                    this.FErpTaksitSayisi = this.StrToIntDef(sSatir.Trim().Split(FAyracVirgul)[7], 0);
                                     break;
                                 }
                             }

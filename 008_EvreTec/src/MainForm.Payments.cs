@@ -310,6 +310,12 @@ namespace EvreTec
                         vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeKupon);
                     }
 
+                    if (vOdemeBasarili && FErpOdemeDoviz > 0)
+                    {
+                        FOKCOdemeKodu = 5;
+                        vOdemeBasarili = OKCOdemeEkleDiger(FOKCOdemeKodu, FErpOdemeDoviz);
+                    }
+
                     if (vOdemeBasarili && FErpOdemeDovizTL > 0)
                     {
                         FOKCOdemeKodu = 6;

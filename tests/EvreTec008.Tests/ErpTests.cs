@@ -177,6 +177,9 @@ namespace EvreTec008.Tests
                 string xml = Block(Data("fatura.xml"), "KAPALIFATURA", Odeme(7, "24,00"));
                 Assert.Equal("HATA=ODEMEKODU=Cihaz Ödeme kodu geçersiz. Ödeme eşleştirmesi yapılamadı.", Run(erp, "SATISGONDER", xml));
                 Assert.Contains("*** SATIŞ FİŞİ İPTAL ***", erp.Printout);
+                erp.Write("okceslestirmeler.dat", Data("okceslestirmeler.dat") + "03;DOVIZ;5;5;0;;;1\n");
+                Assert.Equal("TAMAM=TAMAM=Fiş işlemi tamamlandı.", Run(erp, "SATISGONDER", Block(Data("fatura.xml"), "KAPALIFATURA", Odeme(5, "24,00"))));
+                Assert.Contains("DÖVİZ                24,00", erp.Printout);
                 System.IO.File.Delete(erp.PathOf("okceslestirmeler.dat"));
                 Assert.StartsWith("HATA=EKSIKDOSYA=Eşleştirme dosyası bulunamadı.", Run(erp, "SATISGONDER", Data("fatura.xml")));
             }
