@@ -149,18 +149,21 @@ namespace FennoLix
                     kontrol = Komut_Eslesme(null);
                 }
 
-                FormObjeAyarla();
+                this.UIThread(FormObjeAyarla);
                 kontrolGenelIslemVar = false;
                 kontrolBaglantiVar = kontrol;
                 kontrolBeklemeIsleminiBitir = true;
                 
 
-                // StatusLabel0 is set from the thread that runs this method, which is a pool task
-                // when it is started from BaglantiVeFormLoadAyarlari.
-                if (kontrolBaglantiVar)
-                    this.StatusLabel0.Text = "Bağlandı";
-                else
-                    this.StatusLabel0.Text = "Kapalı";
+                // The labels are set on the form's thread, also when this method runs on a pool
+                // task started from BaglantiVeFormLoadAyarlari.
+                this.UIThread(() =>
+                {
+                    if (kontrolBaglantiVar)
+                        this.StatusLabel0.Text = "Bağlandı";
+                    else
+                        this.StatusLabel0.Text = "Kapalı";
+                });
 
                 return kontrol;
             }
