@@ -114,6 +114,13 @@ namespace SolbeRix.Tests
                     Gonder(erp, Fatura("<NOEND_YZK_DEPARTMAN>1<", "<NOEND_YZK_DEPARTMAN>9<")));
                 Assert.DoesNotContain("Çay Bardağı", erp.Printout);
 
+                // A card amount the device can only round is never matched: the wait for it ends and the sale is cancelled.
+                File.Delete(erp.PathOf("entegrasyonsonuc.dat"));
+                erp.Write("fatura.xml", Fatura("<ISLEM_TURU>1<", "<ISLEM_TURU>X<", "<ISLEM_TURU>6<", "<ISLEM_TURU>1<", "<ISLEM_TURU>X<", "<ISLEM_TURU>6<", "<KPB_ATUT>20,00<", "<KPB_ATUT>20,005<"));
+                erp.Write("okcislemkodu.dat", "SATISGONDER;\r\n");
+                Assert.Equal("HATA=HATA_SOR;Satiş İşlemleri=Ödeme işlemi gerçekleşmedi.", Sonuc(erp, 90));
+                Assert.EndsWith("*** FİŞ İPTAL ***", erp.Printout.Trim());
+
                 Assert.Equal("HATA=IslemKoduDoyasiYukle=İşlem kodu belirtilmemiş", Gonder(erp, null, ""));
                 File.Delete(erp.PathOf("okcislemkodu.dat"));
             }

@@ -1720,7 +1720,9 @@ namespace SolbeRix
                         aOdemeMesaj = OdemeKalemiEkle(0, Utility.CihazTutarAyarla64(dDEG, FCarpanTutar));
                         // Polls after a card payment while the device is still in a sale,
                         // printing, error or disconnected state. It leaves as soon as the paid
-                        // total matches or the device reaches state 7 or another state.
+                        // total matches or the device reaches state 7 or another state, and
+                        // after 50 polls, the last 45 with another 500 ms each.
+                        int sayac = 0;
                         while (true)
                         {
                             aOdemeMesaj = GetMakbuzBilgileri(aReceiptNo, satisZNoSon);
@@ -1742,6 +1744,9 @@ namespace SolbeRix
                             if (genelCihazDrmKodu == 7) break;
                             if (aDeviceSaleState || aDevicePrinting || aIslemHatasi || (genelCihazHataKodu == 2)) aTamamBul = true;
                             if (!aTamamBul) break;
+                            sayac++;
+                            if (sayac > 5) Thread.Sleep(500);
+                            if (sayac > 50) break;
                         }
                         // When the card payment did not cover the running total and the device is
                         // in state 5, 6 or 7, the remaining payment lines are skipped.
