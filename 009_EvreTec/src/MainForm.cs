@@ -925,7 +925,7 @@ namespace EvreTec
                         this.SonucMesajAyarla(true, false, String.Format("HATA=BAGLANTIYOK=Cihazla bağlantı kurulamadı."));
                     }
                     else
-                     this.StatusLabel0.Text = "Bağlı";
+                     this.UIThread(() => this.StatusLabel0.Text = "Bağlı");
                     break;
                 }
                 else
@@ -2942,7 +2942,7 @@ namespace EvreTec
                 KisaMesajAyarla(true, "Bağlantı Durumu: " + (isConnected == true ? "Bağlı" : "Kapalı"));
                 if (isConnected == true)
                 {
-                    this.StatusLabel0.Text = "Bağlı";
+                    this.UIThread(() => this.StatusLabel0.Text = "Bağlı");
 
                     Thread thread = new Thread(() => {
                         LastFiscalInfo = getFiscalInfo();
@@ -2951,7 +2951,7 @@ namespace EvreTec
                 }
                 else
                 {
-                    Task.Run(() => { this.StatusLabel0.Text = "Kapalı"; });
+                    this.UIThread(() => { this.StatusLabel0.Text = "Kapalı"; });
                 }
                  
             });

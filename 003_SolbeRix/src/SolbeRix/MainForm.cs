@@ -757,7 +757,7 @@ namespace SolbeRix
                     string se = "";
                     InposExt.EcrSerialNo(ref se);
                     KisaMesajAyarla(true, true, string.Format("Cihaza bağlanıldı. (Cihaz No: {0})", se.ToString()));
-                    FormObjeAyarla();
+                    this.UIThread(FormObjeAyarla);
                     GetOKCFisLimiti();
                 }
                 else

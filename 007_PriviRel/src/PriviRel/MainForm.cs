@@ -451,7 +451,7 @@ namespace PriviRel
             {
                 if (AMesaj.Trim() != "")
                 {
-                    if (AIslemKodu == "StatusLabel0") StatusLabel0.Text = AMesaj;
+                    if (AIslemKodu == "StatusLabel0") this.UIThread(() => StatusLabel0.Text = AMesaj);
                     if (AIslemKodu == "FormBaslik")
                     {
                         this.UIThread(delegate
